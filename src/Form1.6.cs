@@ -1,0 +1,18 @@
+using System.Drawing.Drawing2D;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using Microsoft.VisualBasic.CompilerServices;
+using Microsoft.VisualBasic;
+using System.Collections;
+using System.Security.Cryptography;
+
+namespace オークション
+{
+	public partial class Form1 : Form
+	{
+    /// <summary>
+    /// Signature a search method must match; results come back as a Hashtable.
+    /// </summary>
+    public delegate Hashtable get_oku_delegate(Hashtable_my Search_data);
+    }
+}
