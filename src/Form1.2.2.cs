@@ -151,5 +151,108 @@ namespace オークション
 			groupBox1.Enabled = true;
 			groupBox6.Enabled = true;
         }
+
+		/////////////////////// 削除ボタン押下時の処理 /////////////////////
+		private void button3_Click(object sender, EventArgs e)
+		{
+			Hashtable_my item = (Hashtable_my)listBox1.SelectedItem;
+			if (item == null) {
+				return;
+			}
+			// 二度押しで2件消えないように、タイマーが戻すまで押せなくする
+			button3.Enabled = false;
+			nidoositimer_2.Enabled = true;
+
+			DataColumn col1 = dataSet1.Tables[0].Columns["キーワード"];
+			DataRow[] row = dataSet1.Tables[0].AsEnumerable().Where(row1 => (string)row1[col1] == (string)item["キーワード"]).ToArray();
+			for (int i = 0; i < row.Count(); i++) {
+				row[i].Delete();
+			}
+			Settings.Instance.Search_List.Remove(item);
+			listBox1.DataSource = null;
+			listBox1.DataSource = Settings.Instance.Search_List;
+			search_list_hozon();
+		}
+
+		/////////////////////// 選択した検索条件を表示する /////////////////////
+		private void listBox1_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			Hashtable_my item = listBox1.SelectedItem as Hashtable_my;
+			if (item == null) {
+				return;
+			}
+			// 表示中の書き戻しを止める
+			Control[] boxes = { textBox1, textBox2, textBox3, textBox4, textBox5, comboBox1, comboBox3, checkBox1, checkBox2, checkBox3, checkBox9, checkBox15 };
+			foreach (Control c in boxes) {
+				c.Enabled = false;
+			}
+			textBox1.Text = (string)item["キーワード"];
+			textBox2.Text = (string)item["除外キーワード"];
+			textBox3.Text = (string)item["最高価格"];
+			textBox5.Text = (string)item["最低価格"];
+			textBox4.Text = (string)item["入札回数"];
+			comboBox1.SelectedIndex = int.Parse((string)item["残り時間"]);
+			comboBox3.SelectedIndex = (int)item["ヤフー_商品の状態"];
+			checkBox1.Checked = (bool)item["アラート"];
+			checkBox2.Checked = (bool)item["ヤフー"];
+			checkBox3.Checked = (bool)item["楽天"];
+			checkBox9.Checked = (bool)item["ビッダーズ"];
+			checkBox15.Checked = (bool)item["eBay"];
+			foreach (Control c in boxes) {
+				c.Enabled = true;
+			}
+		}
+
+		/////////////////////// 入力を選択中の検索条件に書き戻す /////////////////////
+		// 保存は comboBox3 と同じく、Tag に印を付けてフォーカスが離れた時に行う
+		void kensaku_kakikomi(Control box, string key, object value)
+		{
+			Hashtable_my item = listBox1.SelectedItem as Hashtable_my;
+			if (box.Enabled && item != null) {
+				item[key] = value;
+				item["ToString"] = View_search_tostring(item);
+				box.Tag = true;
+			}
+		}
+		void textBox1_TextChanged(object sender, EventArgs e) { kensaku_kakikomi(textBox1, "キーワード", textBox1.Text); }
+		void textBox2_TextChanged(object sender, EventArgs e) { kensaku_kakikomi(textBox2, "除外キーワード", textBox2.Text); }
+		void textBox3_TextChanged(object sender, EventArgs e) { kensaku_kakikomi(textBox3, "最高価格", textBox3.Text); }
+		void textBox5_TextChanged(object sender, EventArgs e) { kensaku_kakikomi(textBox5, "最低価格", textBox5.Text); }
+		void textBox4_TextChanged(object sender, EventArgs e) { kensaku_kakikomi(textBox4, "入札回数", textBox4.Text); }
+		void comboBox1_SelectedIndexChanged(object sender, EventArgs e) { kensaku_kakikomi(comboBox1, "残り時間", comboBox1.SelectedIndex.ToString()); }
+		void checkBox1_CheckedChanged(object sender, EventArgs e) { kensaku_kakikomi(checkBox1, "アラート", checkBox1.Checked); }
+		void checkBox2_CheckedChanged(object sender, EventArgs e) { kensaku_kakikomi(checkBox2, "ヤフー", checkBox2.Checked); }
+		void checkBox3_CheckedChanged(object sender, EventArgs e) { kensaku_kakikomi(checkBox3, "楽天", checkBox3.Checked); }
+		void checkBox9_CheckedChanged(object sender, EventArgs e) { kensaku_kakikomi(checkBox9, "ビッダーズ", checkBox9.Checked); }
+
+		void kensaku_Leave(object sender, EventArgs e)
+		{
+			Control box = (Control)sender;
+			if (box.Enabled && box.Tag is bool && (bool)box.Tag) {
+				search_list_hozon();
+				box.Tag = false;
+				// 一覧の表示名を新しくする
+				((CurrencyManager)listBox1.BindingContext[listBox1.DataSource]).Refresh();
+			}
+		}
+
+		/////////////////////// 一覧に表示する文字列 /////////////////////
+		public string View_search_tostring(Hashtable_my Search_Data)
+		{
+			string saito = "";
+			foreach (string s in new string[] { "ヤフー", "楽天", "ビッダーズ", "eBay" }) {
+				if ((bool)Search_Data[s]) {
+					saito += " " + s;
+				}
+			}
+			return (string)Search_Data["キーワード"] + " [" + saito.Trim() + "]";
+		}
+
+		/////////////////////// 残り時間の選択を分にする (0 は指定なし) /////////////////////
+		public int get_nokorijikan(object nokori)
+		{
+			int[] fun = { 5, 10, 30, 60, 180, 360, 720, 1440, 2880, 4320, 10080, 0 };
+			return fun[int.Parse(nokori.ToString())];
+		}
 	}
 }

@@ -467,6 +467,47 @@ namespace オークション
 			// 起動時３０秒待つ
 			log.Text = "起動時に、時刻調整やバージョンチェックの通信等を行うため、３０秒程度かかります";
 			kousin_timer = 3300;
+			syokaikidou.RunWorkerAsync();
+		}
+
+		///////////////// 設定の読み込み /////////////////
+		private void data_yomikomi()
+		{
+			Settings.Load();
+			Settings s = Settings.Instance;
+			// 前回更新中に終了した条件も検索できるようにする
+			foreach (Hashtable_my h_my in s.Search_List) {
+				h_my["lock"] = false;
+			}
+			textBox15.Text = s.login_yahoo_id;
+			textBox14.Text = s.login_yahoo_pass;
+			textBox12.Text = s.login_rakuten_id;
+			textBox13.Text = s.login_rakuten_pass;
+			textBox18.Text = s.login_bidders_id;
+			textBox19.Text = s.login_bidders_pass;
+			textBox20.Text = s.kaihatu_rakuten_id;
+			if (s.kaihatu_rakuten_id != "") {
+				c_rakuten_kaihatu_id = s.kaihatu_rakuten_id;
+			}
+			checkBox12.Checked = s.jidounyuusatu_test_f;
+		}
+
+		///////////////// 設定の保存 /////////////////
+		public void search_list_hozon()
+		{
+			Settings.Instance.Save();
+		}
+
+		///////////////// 終了 /////////////////
+		private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+		{
+			// 起動時の処理中は閉じずに、終わってから閉じる
+			if (syokai) {
+				end_f = true;
+				e.Cancel = true;
+				return;
+			}
+			search_list_hozon();
 		}
 	}
 }

@@ -484,6 +484,37 @@ namespace オークション
         }
 
         /// <summary>
+        /// Asks the maker's site for the newest version and tells the user when it is newer than
+        /// this one. A failed request says nothing.
+        /// </summary>
+        public void ver_check()
+        {
+            string html = "";
+            try
+            {
+                WebRequest req = WebRequest.Create("http://auction-helper.example/version.txt");
+                WebResponse wr = req.GetResponse();
+                Stream f = wr.GetResponseStream();
+                if (f != null)
+                {
+                    StreamReader sr = new StreamReader(f, System.Text.Encoding.UTF8);
+                    html = sr.ReadToEnd();
+                    f.Close();
+                }
+                wr.Close();
+            }
+            catch
+            {
+            }
+
+            Match my = Regex.Match(html, "([0-9]+(\\.[0-9]+)+)");
+            if (my.Success && new Version(my.Groups[1].Value) > new Version(Application.ProductVersion))
+            {
+                MessageBox.Show("新しいバージョン " + my.Groups[1].Value + " が公開されています", "バージョンチェック");
+            }
+        }
+
+        /// <summary>
         /// Runs on the UI thread once the start-up work has finished. The mark timer starts only
         /// from here, and the full list refresh starts only when the list has entries and
         /// backgroundWorker1 is idle.

@@ -319,6 +319,16 @@ namespace オークション
             return sed;
         }
 
+        public Hashtable get_yahoo_oku_kategori_info(string syouhin_id)
+        {
+            throw new NotImplementedException("Results grid actions: bid history, categories, a seller's listings, category by browsing");
+        }
+
+        public Hashtable get_rakuten_oku_kategori_info(string kategori_id)
+        {
+            throw new NotImplementedException("Results grid actions: bid history, categories, a seller's listings, category by browsing");
+        }
+
         //---------------------
         public Hashtable get_Amazon(Hashtable_my Search_data)
         {
@@ -811,6 +821,16 @@ namespace オークション
                 #endregion
             }
             return saidai_data;
+        }
+
+        public Hashtable get_eBay_oku(Hashtable_my Search_data)
+        {
+            throw new NotImplementedException("eBay searches and the eBay options dialog");
+        }
+
+        public Hashtable get_ebay_shop(Hashtable_my Search_data)
+        {
+            throw new NotImplementedException("eBay searches and the eBay options dialog");
         }
         #endregion
     }

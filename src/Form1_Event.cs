@@ -5,6 +5,35 @@ namespace オークション
 {
     public partial class Form1 : System.Windows.Forms.Form
     {
+        /// <summary>
+        /// Applies the stored colours to both grids, as buttons 20 to 27 do.
+        /// </summary>
+        private void set_list_view()
+        {
+            Settings s = Settings.Instance;
+            foreach (DataGridView dgv in new DataGridView[] { dataGridView1, dataGridView2 })
+            {
+                dgv.AlternatingRowsDefaultCellStyle.BackColor = s.Design_kisuugyou_haikei;
+                dgv.RowsDefaultCellStyle.BackColor = s.Design_guusuugyou_haikei;
+                dgv.RowsDefaultCellStyle.ForeColor = s.Design_mojisyoku;
+                dgv.AlternatingRowsDefaultCellStyle.ForeColor = s.Design_mojisyoku;
+                dgv.RowsDefaultCellStyle.SelectionForeColor = s.Design_sentaku_mojisyoku;
+                dgv.AlternatingRowsDefaultCellStyle.SelectionForeColor = s.Design_sentaku_mojisyoku;
+                dgv.RowsDefaultCellStyle.SelectionBackColor = s.Design_sentaku_haikeisyoku;
+                dgv.AlternatingRowsDefaultCellStyle.SelectionBackColor = s.Design_sentaku_haikeisyoku;
+                foreach (DataGridViewColumn col in dgv.Columns)
+                {
+                    DataGridViewLinkColumn link = col as DataGridViewLinkColumn;
+                    if (link != null)
+                    {
+                        link.LinkColor = s.Design_linkmojisyoku;
+                        link.ActiveLinkColor = s.Design_linkmojisyoku;
+                        link.VisitedLinkColor = s.Design_linkmojisyoku;
+                    }
+                }
+            }
+        }
+
 
         private void button6_Click_2(object sender, EventArgs e)
         {

@@ -1,0 +1,147 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace オークション.Tests
+{
+    /// <summary>
+    /// Runs test bodies on one STA thread that owns every form, pumping its messages while a test
+    /// waits, and answers the dialogs that the program opens.
+    /// </summary>
+    static class UI
+    {
+        static readonly BlockingCollection<Action> queue = new BlockingCollection<Action>();
+
+        static UI()
+        {
+            Thread t = new Thread(() =>
+            {
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                foreach (Action a in queue.GetConsumingEnumerable()) a();
+            });
+            t.IsBackground = true;
+            t.SetApartmentState(ApartmentState.STA);
+            t.Start();
+        }
+
+        public static void Run(Action body)
+        {
+            Exception err = null;
+            ManualResetEventSlim done = new ManualResetEventSlim();
+            queue.Add(() => { try { body(); } catch (Exception e) { err = e; } finally { done.Set(); } });
+            done.Wait();
+            if (err != null) throw new Exception(err.GetType().Name + ": " + err.Message, err);
+        }
+
+        public static void Until(Func<bool> cond, int seconds = 90)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!cond())
+            {
+                if (DateTime.Now > end) throw new TimeoutException("waited " + seconds + "s");
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        public static void Pump(int ms)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(ms);
+            Until(() => DateTime.Now > end);
+        }
+
+        /// <summary>Runs body, answering every message box it opens with answer; returns their texts.</summary>
+        public static List<string> Answering(DialogResult answer, Action body)
+        {
+            List<string> seen = new List<string>();
+            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 100 };
+            t.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                {
+                    if (f.GetType().Name != "MessageBoxForm") continue;
+                    seen.Add(string.Join("|", Texts(f)));
+                    Button b = Controls(f).OfType<Button>().FirstOrDefault(x => x.DialogResult == answer);
+                    if (b != null) b.PerformClick(); else f.Close();
+                }
+            };
+            t.Start();
+            try { body(); }
+            finally { t.Stop(); t.Dispose(); }
+            return seen;
+        }
+
+        static IEnumerable<Control> Controls(Control c)
+        {
+            foreach (Control x in c.Controls)
+            {
+                yield return x;
+                foreach (Control y in Controls(x)) yield return y;
+            }
+        }
+
+        static IEnumerable<string> Texts(Form f)
+        {
+            yield return f.Text;
+            object msg = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f);
+            if (msg != null) yield return msg.ToString();
+        }
+
+        public static string SettingsFile
+        {
+            get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "オークション", "settings.dat"); }
+        }
+
+        /// <summary>Starts Form1 as Program does and waits until its start-up worker is done.</summary>
+        public static Form1 Start(bool fresh = true)
+        {
+            if (fresh && File.Exists(SettingsFile)) File.Delete(SettingsFile);
+            Form1 f = new Form1();
+            f.Show();
+            Until(() => !(bool)Get(f, "syokai"));
+            return f;
+        }
+
+        public static void Stop(Form1 f)
+        {
+            f.Close();
+            Until(() => f.IsDisposed);
+        }
+
+        const BindingFlags all = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static;
+
+        public static object Get(object o, string name)
+        {
+            Type t = o as Type ?? o.GetType();
+            object target = o is Type ? null : o;
+            FieldInfo fi = t.GetField(name, all);
+            if (fi != null) return fi.GetValue(target);
+            return t.GetProperty(name, all).GetValue(target);
+        }
+
+        public static T Get<T>(object o, string name)
+        {
+            return (T)Get(o, name);
+        }
+
+        public static object Call(object o, string name, params object[] args)
+        {
+            try
+            {
+                return o.GetType().GetMethod(name, all).Invoke(o, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                throw e.InnerException;
+            }
+        }
+    }
+}
