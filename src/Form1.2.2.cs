@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Media;
@@ -37,6 +39,37 @@ namespace オークション
 				}
 			}
 		}
+		private void button8_Click(object sender, EventArgs e)
+		{
+			timer1_Tick(sender, e);
+		}
+
+		///////////////////////// 全リスト更新 (バックグラウンド) //////////////////////////
+		private void backgroundWorker1_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
+		{
+			List<Hashtable> sintyaku = new List<Hashtable>();
+			foreach (Hashtable_my Search_Data in Settings.Instance.Search_List.ToArray()) {
+				get_all_oku(Search_Data, ref sintyaku);
+			}
+			e.Result = sintyaku;
+		}
+
+		private void backgroundWorker1_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
+		{
+			dataGridView1.DataSource = dataSet1.Tables[0];
+			if (e.Error != null) {
+				log_add("全リストの更新に失敗 : " + e.Error.Message);
+				return;
+			}
+			log_add("全リストの更新完了");
+			// アラートの条件の新着を知らせる
+			foreach (Hashtable data in (List<Hashtable>)e.Result) {
+				log_add("新着 : " + data["サイト"] + " " + data["商品名"]);
+				notifyIcon1.ShowBalloonTip(10000, "新着 : " + data["サイト"], (string)data["商品名"], ToolTipIcon.Info);
+				SystemSounds.Asterisk.Play();
+			}
+		}
+
 		///////////////////////// 終了商品削除タイマー　//////////////////////////
 		private void Delete_timer_Tick(object sender, EventArgs e)
 		{

@@ -490,6 +490,11 @@ namespace オークション
 				c_rakuten_kaihatu_id = s.kaihatu_rakuten_id;
 			}
 			checkBox12.Checked = s.jidounyuusatu_test_f;
+			checkBox6.Checked = s.amazon_shop_f;
+			checkBox7.Checked = s.yahoo_shop_f;
+			checkBox8.Checked = s.rakuten_shop_f;
+			checkBox10.Checked = s.ebay_shop_f;
+			checkBox16.Checked = s.yahoo_view;
 		}
 
 		///////////////// 設定の保存 /////////////////

@@ -356,6 +356,15 @@ namespace オークション
             }
         }
 
+        /// <summary>
+        /// Shows the refreshed ratings. The worker is started from get_all_oku on
+        /// backgroundWorker1's thread, so this may not run on the form's thread.
+        /// </summary>
+        private void syuppinsya_kousin_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
+        {
+            BeginInvoke(new MethodInvoker(dataGridView1.Refresh));
+        }
+
         private void checkBox11_CheckedChanged(object sender, EventArgs e)
 		{
 		}
@@ -421,6 +430,34 @@ namespace オークション
         {
             // This stores the automatic-bid test switch as soon as it changes.
             Settings.Instance.jidounyuusatu_test_f = checkBox12.Checked;
+        }
+
+        private void checkBox6_CheckedChanged(object sender, EventArgs e)
+        {
+            Settings.Instance.amazon_shop_f = checkBox6.Checked;
+        }
+
+        private void checkBox7_CheckedChanged(object sender, EventArgs e)
+        {
+            Settings.Instance.yahoo_shop_f = checkBox7.Checked;
+        }
+
+        private void checkBox8_CheckedChanged(object sender, EventArgs e)
+        {
+            Settings.Instance.rakuten_shop_f = checkBox8.Checked;
+        }
+
+        private void checkBox10_CheckedChanged(object sender, EventArgs e)
+        {
+            Settings.Instance.ebay_shop_f = checkBox10.Checked;
+        }
+
+        private void checkBox16_CheckedChanged(object sender, EventArgs e)
+        {
+            // The two Yahoo columns follow the switch at once, as Form1_Load shows them.
+            Settings.Instance.yahoo_view = checkBox16.Checked;
+            dataGridView1.Columns["ヤフー_BidOrBuy"].Visible = Settings.Instance.yahoo_view;
+            dataGridView1.Columns["ヤフー_Option"].Visible = Settings.Instance.yahoo_view;
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -107,11 +108,21 @@ namespace オークション.Tests
             Form1 f = new Form1();
             f.Show();
             Until(() => !(bool)Get(f, "syokai"));
+            Idle(f);
             return f;
+        }
+
+        /// <summary>Waits until the full update and the rating refresh have finished.</summary>
+        public static void Idle(Form1 f)
+        {
+            Pump(100);
+            Until(() => !Get<BackgroundWorker>(f, "backgroundWorker1").IsBusy && !Get<BackgroundWorker>(f, "syuppinsya_kousin").IsBusy);
+            Pump(100);
         }
 
         public static void Stop(Form1 f)
         {
+            Idle(f);
             f.Close();
             Until(() => f.IsDisposed);
         }
