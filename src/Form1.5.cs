@@ -507,8 +507,10 @@ namespace オークション
             {
             }
 
+            // ProductVersion may carry a suffix such as "+build"; only its numbers are compared.
             Match my = Regex.Match(html, "([0-9]+(\\.[0-9]+)+)");
-            if (my.Success && new Version(my.Groups[1].Value) > new Version(Application.ProductVersion))
+            Match mine = Regex.Match(Application.ProductVersion, "([0-9]+(\\.[0-9]+)+)");
+            if (my.Success && mine.Success && new Version(my.Groups[1].Value) > new Version(mine.Groups[1].Value))
             {
                 MessageBox.Show("新しいバージョン " + my.Groups[1].Value + " が公開されています", "バージョンチェック");
             }
@@ -636,7 +638,7 @@ namespace オークション
             }
             else
             {
-                Settings.Instance.usd_to_jpy = this.d_jpy_to_usd;
+                Settings.Instance.usd_to_jpy = this.d_usd_to_jpy;
             }
         }
 

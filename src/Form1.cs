@@ -823,14 +823,202 @@ namespace オークション
             return saidai_data;
         }
 
+        /// <summary>
+        /// eBayオークション情報を取得します
+        /// </summary>
         public Hashtable get_eBay_oku(Hashtable_my Search_data)
         {
-            throw new NotImplementedException("eBay searches and the eBay options dialog");
+            return get_ebay(Search_data, "eBay", (bool)Search_data["eBay_即決のみ"] ? "AuctionWithBIN" : "Auction");
         }
 
+        /// <summary>
+        /// eBayストアの即決商品情報を取得します
+        /// </summary>
         public Hashtable get_ebay_shop(Hashtable_my Search_data)
         {
-            throw new NotImplementedException("eBay searches and the eBay options dialog");
+            return get_ebay(Search_data, "eBayストア", "FixedPrice");
+        }
+
+        /// <summary>
+        /// eBay の Finding サービスで検索します。価格はドルで送り、円にして返します
+        /// </summary>
+        Hashtable get_ebay(Hashtable_my Search_data, string site_mei, string listing_type)
+        {
+            Hashtable saidai_data = new Hashtable();
+            string query_normal = (string)Search_data["キーワード"];
+            int gethitsukensuu = 2;
+            //--------
+            string keywords = (string)Search_data["eBay_キーワード"];
+            if (keywords == "")
+            {
+                keywords = honyaku(query_normal);
+            }
+            string jyogai = (string)Search_data["eBay_除外キーワード"];
+            if (jyogai == "")
+            {
+                jyogai = (string)Search_data["除外キーワード"];
+            }
+            foreach (string w in jyogai.Split(' '))
+            {
+                if (w != "")
+                {
+                    keywords += " -" + w;
+                }
+            }
+            //--------
+            System.Collections.Generic.List<string[]> filter = new System.Collections.Generic.List<string[]>();
+            filter.Add(new string[] { "ListingType", listing_type });
+            if ((string)Search_data["最高価格"] != "")
+            {
+                filter.Add(new string[] { "MaxPrice", (int.Parse(Search_data["最高価格"].ToString()) * Settings.Instance.jpy_to_usd).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) });
+            }
+            if ((string)Search_data["最低価格"] != "")
+            {
+                filter.Add(new string[] { "MinPrice", (int.Parse(Search_data["最低価格"].ToString()) * Settings.Instance.jpy_to_usd).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) });
+            }
+            #region 絞り込み
+            if ((int)Search_data["eBay_商品の状態"] == 1)
+            {
+                filter.Add(new string[] { "Condition", "New" });
+            }
+            if ((int)Search_data["eBay_商品の状態"] == 2)
+            {
+                filter.Add(new string[] { "Condition", "Used" });
+            }
+            if ((string)Search_data["eBay_評価の下限"] != "")
+            {
+                filter.Add(new string[] { "FeedbackScoreMin", (string)Search_data["eBay_評価の下限"] });
+            }
+            if ((string)Search_data["eBay_評価の上限"] != "")
+            {
+                filter.Add(new string[] { "FeedbackScoreMax", (string)Search_data["eBay_評価の上限"] });
+            }
+            if ((bool)Search_data["eBay_チャリティ"])
+            {
+                filter.Add(new string[] { "CharityOnly", "true" });
+            }
+            if ((bool)Search_data["eBay_注目商品のみ"])
+            {
+                filter.Add(new string[] { "FeaturedOnly", "true" });
+            }
+            if ((bool)Search_data["eBay_送料無料のみ"])
+            {
+                filter.Add(new string[] { "FreeShippingOnly", "true" });
+            }
+            if ((bool)Search_data["eBay_World of Goodのみ"])
+            {
+                filter.Add(new string[] { "WorldOfGoodOnly", "true" });
+            }
+            #endregion
+            string item_filter = "";
+            for (int i = 0; i < filter.Count; i++)
+            {
+                item_filter += "&itemFilter(" + i + ").name=" + filter[i][0] + "&itemFilter(" + i + ").value=" + filter[i][1];
+            }
+            string categ_id = "";
+            if ((string)Search_data["eBay_カテゴリID"] != "")
+            {
+                categ_id = "&categoryId=" + (string)Search_data["eBay_カテゴリID"];
+            }
+            string query = HttpUtility.UrlEncode(keywords);
+            for (int j = 1; j <= gethitsukensuu; j++)
+            {
+                string xml = "";
+                try
+                {
+                    HttpWebRequest req = (HttpWebRequest)WebRequest.Create(
+                        "http://svcs.ebay.com/services/search/FindingService/v1?OPERATION-NAME=findItemsAdvanced&SERVICE-VERSION=1.0.0&SECURITY-APPNAME="
+                        + c_ebay_kaihatu_id + "&RESPONSE-DATA-FORMAT=XML&REST-PAYLOAD&keywords=" + query + categ_id + item_filter
+                        + "&paginationInput.entriesPerPage=100&paginationInput.pageNumber=" + j);
+                    HttpWebResponse res = (HttpWebResponse)req.GetResponse();
+                    System.IO.Stream sm = res.GetResponseStream();
+                    if (sm != null)
+                    {
+                        System.IO.StreamReader sr = new System.IO.StreamReader(sm, Encoding.UTF8);
+                        xml = sr.ReadToEnd();
+                        sm.Close();
+                    }
+                    res.Close();
+                }
+                catch (Exception)
+                {
+                    break;
+                }
+                xml = xml.Replace("\n", "");                                //改行削除
+                xml = xml.Replace("\r", "");                                //改行削除
+                xml = xml.Replace("\t", "");                                //改行削除
+                for (Match ma1 = Regex.Match(xml, "<item>(.*?)</item>"); ma1.Success; ma1 = ma1.NextMatch())
+                {
+                    string item = ma1.Groups[1].Value;
+                    Match ma2 = Regex.Match(item, "<itemId>(.*?)</itemId>.*?<title>(.*?)</title>.*?<primaryCategory>.*?<categoryId>(.*?)</categoryId>.*?<viewItemURL>(.*?)</viewItemURL>.*?<sellerUserName>(.*?)</sellerUserName>.*?<feedbackScore>(.*?)</feedbackScore>.*?<currentPrice currencyId=\"USD\">(.*?)</currentPrice>.*?<sellingState>(.*?)</sellingState>.*?<endTime>(.*?)</endTime>");
+                    if (!ma2.Success || ma2.Groups[8].Value != "Active" || DateTime.Parse(ma2.Groups[9].Value) <= DateTime.Now)
+                    {
+                        continue;
+                    }
+                    Hashtable Data = new Hashtable();
+                    Data["更新時刻"] = DateTime.Now;
+                    Data["サイト"] = site_mei;
+                    Data["商品ID"] = ma2.Groups[1].Value;
+                    Data["商品名"] = HttpUtility.HtmlDecode(ma2.Groups[2].Value);
+                    Data["カテゴリID"] = ma2.Groups[3].Value;
+                    Data["商品URL"] = ma2.Groups[4].Value.Replace("&amp;", "&");
+                    Data["出品者"] = ma2.Groups[5].Value;
+                    Data["評価"] = ma2.Groups[6].Value;
+                    Data["評価合計"] = int.Parse(ma2.Groups[6].Value);
+                    Data["現在価格"] = en(ma2.Groups[7].Value);
+                    Data["終了時刻"] = DateTime.Parse(ma2.Groups[9].Value);
+                    Data["オークション"] = listing_type != "FixedPrice";
+                    Match bid = Regex.Match(item, "<bidCount>(.*?)</bidCount>");
+                    Data["入札件数"] = bid.Success ? bid.Groups[1].Value : "0";
+                    Match bin = Regex.Match(item, "<buyItNowPrice currencyId=\"USD\">(.*?)</buyItNowPrice>");
+                    Data["ヤフー_BidOrBuy"] = bin.Success ? en(bin.Groups[1].Value) : "";
+                    Data["ヤフー_Option"] = Regex.Match(item, "<shippingType>Free</shippingType>").Success ? "送料無料 " : "";
+                    DataColumn col6 = dataSet1.Tables[0].Columns["商品ID"];
+                    DataColumn col7 = dataSet1.Tables[0].Columns["キーワード"];
+                    DataRow[] row1 = (from row in dataSet1.Tables[0].AsEnumerable() where (string)row[col6] == (string)Data["商品ID"] && (string)row[col7] == (string)Search_data["キーワード"] select row).ToArray();
+                    if (row1.Count() >= 1 && row1[0]["画像"] != null)
+                    {
+                        Data["画像"] = row1[0]["画像"];
+                    }
+                    else
+                    {
+                        Match gazou = Regex.Match(item, "<galleryURL>(.*?)</galleryURL>");
+                        if (gazou.Success)
+                        {
+                            try
+                            {
+                                System.Net.WebClient wc = new System.Net.WebClient();
+                                System.IO.Stream sm = wc.OpenRead(gazou.Groups[1].Value);
+                                System.Drawing.Bitmap bm1 = new System.Drawing.Bitmap(sm);
+                                System.Drawing.Bitmap bm2 = new System.Drawing.Bitmap(bm1, new System.Drawing.Size(c_size_t, c_size_t));
+                                sm.Close();
+                                bm1.Dispose();
+                                Data["画像"] = bm2;
+                            }
+                            catch (Exception)
+                            {
+                                Data["画像"] = null; //PictureBox画像
+                            }
+                        }
+                    }
+                    Data["キーワード"] = query_normal;
+                    saidai_data[(object)(site_mei + "_" + Data["商品ID"])] = Data;
+                }
+                Match ma3 = Regex.Match(xml, "<totalPages>(.*?)</totalPages>");
+                if (!ma3.Success || j >= int.Parse(ma3.Groups[1].Value))
+                {
+                    break;
+                }
+            }
+            return saidai_data;
+        }
+
+        /// <summary>
+        /// ドルの価格を円にします
+        /// </summary>
+        string en(string usd)
+        {
+            return Math.Round(double.Parse(usd, System.Globalization.CultureInfo.InvariantCulture) * Settings.Instance.usd_to_jpy).ToString();
         }
         #endregion
     }

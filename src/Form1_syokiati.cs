@@ -17,6 +17,7 @@ namespace オークション
 
         // 各サイトの開発者ID
         const string c_yahoo_kaihatu_id = "YOUR_YAHOO_APP_ID";
+        const string c_ebay_kaihatu_id = "YOUR_EBAY_APP_ID";
         const string c_def_rakuten_kaihatu_id = "YOUR_RAKUTEN_DEVELOPER_ID";
         // 設定に開発者IDがあればそちらを使う
         string c_rakuten_kaihatu_id = c_def_rakuten_kaihatu_id;
@@ -28,6 +29,8 @@ namespace オークション
 
         // 為替が取得できなかった時の円→ドル
         double d_jpy_to_usd = 0.012;
+        // 為替が取得できなかった時のドル→円
+        double d_usd_to_jpy = 83.0;
 
         // 一覧更新までの残り
         int kousin_timer = 0;

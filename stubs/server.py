@@ -11,7 +11,7 @@ start), sellers and their ratings, categories, the two rates and a word list.
     python3 stubs/server.py PORT [DATA_FILE]
 """
 import hashlib, hmac, base64, html, json, os, struct, sys, threading, time, zlib
-from datetime import datetime, timedelta
+from datetime import datetime, timedelta, timezone
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 from urllib.parse import urlsplit, parse_qs, quote
 
@@ -358,6 +358,63 @@ def amazon(q, host):
             "</Items></ItemSearchResponse>\n") % (len(items), pages(items, 10), body)
 
 
+# ---------- eBay ----------
+
+def ebay_find(q):
+    """findItemsAdvanced: keywords (a leading - excludes a word), categoryId and the itemFilter pairs."""
+    words = q.get("keywords", "").lower().split()
+    want = [w for w in words if not w.startswith("-")]
+    ng = [w[1:] for w in words if w.startswith("-")]
+    f = {}
+    i = 0
+    while "itemFilter(%d).name" % i in q:
+        f[q["itemFilter(%d).name" % i]] = q["itemFilter(%d).value" % i]
+        i += 1
+    kind = f.get("ListingType", "All")
+    items = []
+    for it in live("eBay"):
+        title = it["title"].lower()
+        fixed = it.get("listing_type") == "FixedPrice"
+        if not want or not all(w in title for w in want) or any(w in title for w in ng):
+            continue
+        if (kind == "FixedPrice" and not fixed) or (kind in ("Auction", "AuctionWithBIN") and fixed) or \
+                (kind == "AuctionWithBIN" and not it.get("buy_now")):
+            continue
+        if "MinPrice" in f and it["price"] < float(f["MinPrice"]) or "MaxPrice" in f and it["price"] > float(f["MaxPrice"]):
+            continue
+        if "Condition" in f and it.get("condition") != f["Condition"]:
+            continue
+        if "FeedbackScoreMin" in f and it["feedback"] < int(f["FeedbackScoreMin"]) or \
+                "FeedbackScoreMax" in f and it["feedback"] > int(f["FeedbackScoreMax"]):
+            continue
+        flags = {"CharityOnly": "charity", "FeaturedOnly": "featured", "FreeShippingOnly": "free_shipping", "WorldOfGoodOnly": "world_of_good"}
+        if any(f.get(name) == "true" and not it.get(key) for name, key in flags.items()):
+            continue
+        if q.get("categoryId") and q["categoryId"] != it.get("category"):
+            continue
+        items.append(it)
+    n = int(q.get("paginationInput.pageNumber", "1"))
+    size = int(q.get("paginationInput.entriesPerPage", "100"))
+    body = "".join(
+        "<item><itemId>%s</itemId><title>%s</title><primaryCategory><categoryId>%s</categoryId></primaryCategory>"
+        "<galleryURL>%s</galleryURL><viewItemURL>http://cgi.ebay.com/ws/eBayISAPI.dll?ViewItem&amp;item=%s</viewItemURL>"
+        "<sellerInfo><sellerUserName>%s</sellerUserName><feedbackScore>%d</feedbackScore></sellerInfo>"
+        "<shippingInfo><shippingType>%s</shippingType></shippingInfo><sellingStatus><currentPrice currencyId=\"USD\">%.2f</currentPrice>"
+        "%s<sellingState>Active</sellingState></sellingStatus><listingInfo>%s<listingType>%s</listingType><endTime>%s</endTime></listingInfo>"
+        "<condition><conditionDisplayName>%s</conditionDisplayName></condition></item>\n" % (
+            e(it["id"]), e(it["title"]), e(it.get("category", "")), image_url(it), e(it["id"]), e(it["seller"]), it["feedback"],
+            "Free" if it.get("free_shipping") else "Flat", it["price"],
+            "" if it.get("listing_type") == "FixedPrice" else "<bidCount>%d</bidCount>" % it.get("bids", 0),
+            "<buyItNowAvailable>true</buyItNowAvailable><buyItNowPrice currencyId=\"USD\">%.2f</buyItNowPrice>" % it["buy_now"] if it.get("buy_now") else "",
+            it.get("listing_type", "AuctionWithBIN" if it.get("buy_now") else "Auction"),
+            it["end"].astimezone(timezone.utc).strftime("%Y-%m-%dT%H:%M:%S.000Z"), e(it.get("condition", "")))
+        for it in page(items, n, size))
+    return ('<?xml version="1.0" encoding="UTF-8"?>\n<findItemsAdvancedResponse xmlns="http://www.ebay.com/marketplace/search/v1/services">'
+            "<ack>Success</ack><searchResult count=\"%d\">\n%s</searchResult><paginationOutput><pageNumber>%d</pageNumber>"
+            "<totalPages>%d</totalPages><totalEntries>%d</totalEntries></paginationOutput></findItemsAdvancedResponse>\n") % (
+        len(page(items, n, size)), body, n, pages(items, size), len(items))
+
+
 # ---------- the rest ----------
 
 def rate(path):
@@ -401,6 +458,8 @@ def route(host, path, q):
         return "text/html; charset=UTF-8", bidders_eval(path).encode()
     if path == "/onca/xml":
         return xml, amazon(q, host).encode()
+    if host == "svcs.ebay.com" and path == "/services/search/FindingService/v1":
+        return xml, ebay_find(q).encode()
     if host == "xurrency.com":
         return "application/json", rate(path).encode()
     if host == "ajax.googleapis.com":

@@ -80,6 +80,24 @@ namespace オークション.Tests
             return seen;
         }
 
+        /// <summary>Runs body; when it opens a form of type T, act is given it once.</summary>
+        public static void OnForm<T>(Action<T> act, Action body) where T : Form
+        {
+            bool done = false;
+            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 100 };
+            t.Tick += (s, e) =>
+            {
+                T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
+                if (f == null || done) return;
+                done = true;
+                act(f);
+            };
+            t.Start();
+            try { body(); }
+            finally { t.Stop(); t.Dispose(); }
+            Assert.True(done, typeof(T).Name + " was not shown");
+        }
+
         static IEnumerable<Control> Controls(Control c)
         {
             foreach (Control x in c.Controls)
