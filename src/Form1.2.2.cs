@@ -234,6 +234,7 @@ namespace オークション
 			foreach (Control c in boxes) {
 				c.Enabled = true;
 			}
+			kategori_hyouji();
 		}
 
 		/////////////////////// 入力を選択中の検索条件に書き戻す /////////////////////

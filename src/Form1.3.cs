@@ -162,7 +162,7 @@ namespace オークション
 		
 		
 		/////////////////　商品ページをブラウザで開く /////////////////
-		private static void url_hiraku(string url)
+		internal static void url_hiraku(string url)
 		{
 			Uri uri;
 			// Only absolute http or https URLs reach Process.Start. Other schemes, relative paths
@@ -267,14 +267,15 @@ namespace オークション
 							String saitog = dgv.Rows[e.RowIndex].Cells["サイトDataGridViewTextBoxColumn"].Value.ToString() ;
 							// Only the first search entry with this row's keyword gets the
 							// category. Afterwards, that keyword's rows for the site are removed
-							// from the result table.
+							// from the result table, so the branches below go by saitog, not by
+							// the row at this index.
 							System.Windows.Forms.DialogResult result = System.Windows.Forms.MessageBox.Show(saitog + " のこの商品のカテゴリを、\r\n現在の検索リストに登録します\r\n\r\nよろしいですか？",
 							                                             "カテゴリ登録の確認",
 							                                             System.Windows.Forms.MessageBoxButtons.YesNo,
 							                                             System.Windows.Forms.MessageBoxIcon.Asterisk);
 							//何が選択されたか調べる
 							if (result == System.Windows.Forms.DialogResult.Yes) {
-								if (dgv.Rows[e.RowIndex].Cells["サイトDataGridViewTextBoxColumn"].Value.ToString() == "ヤフー") {
+								if (saitog == "ヤフー") {
 									// Yahoo looks up the category from the item ID, while the
 									// other sites use the grid's カテゴリID cell.
 									kategori_hash = get_yahoo_oku_kategori_info(dgv.Rows[e.RowIndex].Cells["商品IDDataGridViewTextBoxColumn"].Value.ToString());
@@ -294,7 +295,7 @@ namespace オークション
 										row1[ii].Delete();
 									}
 								}
-								if (dgv.Rows[e.RowIndex].Cells["サイトDataGridViewTextBoxColumn"].Value.ToString() == "楽天") {
+								if (saitog == "楽天") {
 									kategori_hash = get_rakuten_oku_kategori_info(dgv.Rows[e.RowIndex].Cells["カテゴリID"].Value.ToString());
 									foreach (Hashtable_my h_my in Settings.Instance.Search_List) {
 										if ((string)h_my["キーワード"] == keyword) {
@@ -310,7 +311,7 @@ namespace オークション
 										row1[ii].Delete();
 									}
 								}
-								if (dgv.Rows[e.RowIndex].Cells["サイトDataGridViewTextBoxColumn"].Value.ToString() == "ビッダーズ") {
+								if (saitog == "ビッダーズ") {
 									kategori_hash = get_bidders_oku_kategori_info(dgv.Rows[e.RowIndex].Cells["カテゴリID"].Value.ToString());
 									foreach (Hashtable_my h_my in Settings.Instance.Search_List) {
 										if ((string)h_my["キーワード"] == keyword) {
@@ -326,7 +327,7 @@ namespace オークション
 										row1[ii].Delete();
 									}
 								}
-								if (dgv.Rows[e.RowIndex].Cells["サイトDataGridViewTextBoxColumn"].Value.ToString() == "eBay") {
+								if (saitog == "eBay") {
 									string kategori_b = dgv.Rows[e.RowIndex].Cells["カテゴリID"].Value.ToString();
 									foreach (Hashtable_my h_my in Settings.Instance.Search_List) {
 										if ((string)h_my["キーワード"] == keyword) {
@@ -344,6 +345,7 @@ namespace オークション
 										row1[ii].Delete();
 									}
 								}
+								kategori_hyouji();
 							}
 						}
 					}

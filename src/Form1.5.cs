@@ -373,7 +373,62 @@ namespace オークション
                         item["eBay_カテゴリID"] = "";
                         break;
                 }
+                kategori_hyouji();
             }
+        }
+
+        private void button29_Click(object sender, EventArgs e)
+        {
+            kategori_sentaku("ヤフー", "http://list.auctions.yahoo.co.jp/jp/0-all.html");
+        }
+
+        private void button30_Click(object sender, EventArgs e)
+        {
+            kategori_sentaku("楽天", "http://auction.rakuten.co.jp/genre/");
+        }
+
+        private void button31_Click(object sender, EventArgs e)
+        {
+            kategori_sentaku("ビッダーズ", "http://www.bidders.co.jp/categ/");
+        }
+
+        /// <summary>
+        /// Opens B1 on the site's category pages and stores the category it gives in the selected
+        /// entry. Closing B1 without taking a category leaves the entry as it was.
+        /// </summary>
+        private void kategori_sentaku(string site, string url)
+        {
+            Hashtable item = (Hashtable)listBox1.SelectedItem;
+            if (item == null)
+            {
+                return;
+            }
+            B1 b1 = new B1();
+            b1.set_site(site);
+            b1.set_url(url);
+            b1.set_message(site + " のカテゴリのページを開いて「このページのカテゴリを取得する」を押してください");
+            b1.ShowDialog();
+            if (b1.g_kategori_id != null)
+            {
+                item[site + "_カテゴリ名"] = b1.g_kategori;
+                item[site + "_カテゴリID"] = b1.g_kategori_id;
+                search_list_hozon();
+                kategori_hyouji();
+            }
+            b1.Dispose();
+        }
+
+        /// <summary>
+        /// Shows the selected entry's category on each auction site.
+        /// </summary>
+        private void kategori_hyouji()
+        {
+            Hashtable item = (Hashtable)listBox1.SelectedItem;
+            if (item == null)
+            {
+                return;
+            }
+            label15.Text = "カテゴリ  ヤフー: " + item["ヤフー_カテゴリ名"] + "  楽天: " + item["楽天_カテゴリ名"] + "  ビッダーズ: " + item["ビッダーズ_カテゴリ名"];
         }
 
         private void button14_Click(object sender, EventArgs e)

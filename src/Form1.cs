@@ -304,7 +304,7 @@ namespace オークション
                         Match ma1 = Regex.Match(strRes, "<Category_Node>.*?<Parent_Category_Id>(.*?)</Parent_Category_Id>.*?<Category_Name>(.*?)</Category_Name>.*?</Category_Node>.*?<Child_Categorys> ");
                         if (ma1.Success)
                         {
-                            sed["カテゴリID"] = ma1.Groups[1].Value;
+                            sed["カテゴリID"] = parent_categ_id;
                             sed["カテゴリ名"] = ma1.Groups[2].Value;
                         }
                     }
@@ -319,14 +319,76 @@ namespace オークション
             return sed;
         }
 
+        /// <summary>
+        /// ヤフーの商品のカテゴリを商品情報から取得します
+        /// </summary>
+        /// <param name="syouhin_id">オークションID</param>
         public Hashtable get_yahoo_oku_kategori_info(string syouhin_id)
         {
-            throw new NotImplementedException("Results grid actions: bid history, categories, a seller's listings, category by browsing");
+            Hashtable sed = new Hashtable();
+            try
+            {
+                HttpWebRequest req = (HttpWebRequest)WebRequest.Create("http://auctions.yahooapis.jp/AuctionWebService/V2/auctionItem?appid=" + c_yahoo_kaihatu_id + "&auctionID=" + syouhin_id);
+                HttpWebResponse res = (HttpWebResponse)req.GetResponse();
+                System.IO.Stream sm = res.GetResponseStream();
+                if (sm != null)
+                {
+                    System.IO.StreamReader sr = new System.IO.StreamReader(sm, Encoding.UTF8);
+                    string xml = sr.ReadToEnd();
+                    sm.Close();
+                    xml = xml.Replace("\n", "");                                //改行削除
+                    xml = xml.Replace("\r", "");                                //改行削除
+                    xml = xml.Replace("\t", "");                                //改行削除
+                    // カテゴリ名はパスの最後 ("オークション > 家電、AV、カメラ > ... > デジタルカメラ")
+                    Match ma1 = Regex.Match(xml, "<CategoryID>(.*?)</CategoryID>.*?<CategoryPath>(.*?)</CategoryPath>");
+                    if (ma1.Success)
+                    {
+                        string[] path = HttpUtility.HtmlDecode(ma1.Groups[2].Value).Split('>');
+                        sed["カテゴリID"] = ma1.Groups[1].Value;
+                        sed["カテゴリ名"] = path[path.Length - 1].Trim();
+                    }
+                }
+                res.Close();
+            }
+            catch (Exception)
+            {
+            }
+            return sed;
         }
 
+        /// <summary>
+        /// 楽天のジャンル名をジャンル検索から取得します
+        /// </summary>
+        /// <param name="kategori_id">ジャンルID</param>
         public Hashtable get_rakuten_oku_kategori_info(string kategori_id)
         {
-            throw new NotImplementedException("Results grid actions: bid history, categories, a seller's listings, category by browsing");
+            Hashtable sed = new Hashtable();
+            try
+            {
+                HttpWebRequest req = (HttpWebRequest)WebRequest.Create("http://api.rakuten.co.jp/rws/3.0/rest?developerId=" + c_rakuten_kaihatu_id + "&operation=AuctionGenreSearch&version=2010-09-15&genrePath=0&auctionGenreId=" + kategori_id);
+                HttpWebResponse res = (HttpWebResponse)req.GetResponse();
+                System.IO.Stream sm = res.GetResponseStream();
+                if (sm != null)
+                {
+                    System.IO.StreamReader sr = new System.IO.StreamReader(sm, Encoding.UTF8);
+                    string xml = sr.ReadToEnd();
+                    sm.Close();
+                    xml = xml.Replace("\n", "");                                //改行削除
+                    xml = xml.Replace("\r", "");                                //改行削除
+                    xml = xml.Replace("\t", "");                                //改行削除
+                    Match ma1 = Regex.Match(xml, "<current>.*?<genreId>(.*?)</genreId>.*?<genreName>(.*?)</genreName>.*?</current>");
+                    if (ma1.Success)
+                    {
+                        sed["カテゴリID"] = ma1.Groups[1].Value;
+                        sed["カテゴリ名"] = ma1.Groups[2].Value;
+                    }
+                }
+                res.Close();
+            }
+            catch (Exception)
+            {
+            }
+            return sed;
         }
 
         //---------------------

@@ -16,9 +16,9 @@ namespace オークション
         const int kensaku_jyouken_jyougen = 50;
 
         // 各サイトの開発者ID
-        const string c_yahoo_kaihatu_id = "YOUR_YAHOO_APP_ID";
+        internal const string c_yahoo_kaihatu_id = "YOUR_YAHOO_APP_ID";
         const string c_ebay_kaihatu_id = "YOUR_EBAY_APP_ID";
-        const string c_def_rakuten_kaihatu_id = "YOUR_RAKUTEN_DEVELOPER_ID";
+        internal const string c_def_rakuten_kaihatu_id = "YOUR_RAKUTEN_DEVELOPER_ID";
         // 設定に開発者IDがあればそちらを使う
         string c_rakuten_kaihatu_id = c_def_rakuten_kaihatu_id;
 

@@ -158,6 +158,24 @@ def yahoo_auction_item(q):
         it.get("bids", 0), it["end"].isoformat(timespec="seconds"))
 
 
+def bid_time(b):
+    return datetime.now().astimezone() - timedelta(minutes=b["minutes_ago"])
+
+
+def yahoo_bid_history(q):
+    it = find("ヤフー", q.get("auctionID", "")) or {}
+    rows = "".join("<Result><Bidder><Id>%s</Id></Bidder><Price>%d.00</Price><Date>%s</Date><IsCanceled>false</IsCanceled></Result>\n" % (
+        e(b["bidder"]), b["price"], bid_time(b).isoformat(timespec="seconds")) for b in it.get("bid_history", []))
+    return '<?xml version="1.0" encoding="UTF-8"?>\n<ResultSet totalResultsAvailable="%d">\n%s</ResultSet>\n' % (
+        len(it.get("bid_history", [])), rows)
+
+
+def yahoo_selling_list(q):
+    items = [it for it in live("ヤフー") if it["seller"] == q.get("sellerID")]
+    return ('<?xml version="1.0" encoding="UTF-8"?>\n<ResultSet totalResultsAvailable="%d" totalResultsReturned="%d" firstResultPosition="1">'
+            "\n<Result>\n%s</Result>\n</ResultSet>\n") % (len(items), len(items), "".join(yahoo_item(it) for it in items))
+
+
 def yahoo_rating(q):
     s = seller("ヤフー", q.get("userID", ""))
     if s is None:
@@ -250,6 +268,16 @@ def rakuten_api(q):
     if op == "AuctionItemCodeSearch":
         it = find("楽天", q.get("itemCode", ""))
         return rakuten_xml("Success" if it else "NotFound", rakuten_auction_item(it) if it else "", 1 if it else 0)
+    if op == "AuctionBidHistory":
+        it = find("楽天", q.get("itemCode", "")) or {}
+        rows = "".join("<Bid><bidderName>%s</bidderName><bidPrice>%d</bidPrice><bidTime>%s</bidTime></Bid>\n" % (
+            e(b["bidder"]), b["price"], rakuten_time(bid_time(b))) for b in it.get("bid_history", []))
+        return rakuten_xml("Success" if rows else "NotFound", rows, len(it.get("bid_history", [])))
+    if op == "AuctionUserItemSearch":
+        name, _ = seller_by_uno(q.get("uno", ""))
+        name = name or q.get("shopName")
+        items = [it for it in live("楽天") if it["seller"] == name]
+        return rakuten_xml("Success", "".join(rakuten_auction_item(it) for it in items), len(items))
     if op == "AuctionGenreSearch":
         c = category("楽天", q.get("auctionGenreId", ""))
         if c is None:
@@ -307,12 +335,21 @@ def bidders_xml(q):
     if "exhibit_id" in q:
         it = find("ビッダーズ", q["exhibit_id"])
         items = [it] if it else []
+    elif "exhibitor_id" in q:
+        items = [it for it in live("ビッダーズ") if it["seller"] == q["exhibitor_id"]]
     else:
         items = search("ビッダーズ", q.get("keyword", ""), q.get("clow"), q.get("chigh"), q.get("categ_id"))
     n = int(q.get("page", "1"))
     size = int(q.get("ipp", "20"))
     return ('<?xml version="1.0" encoding="UTF-8"?>\n<Result><Request><Page>%d</Page></Request><TotalCount>%d</TotalCount>'
             "<ItemList>\n%s</ItemList></Result>\n") % (n, len(items), "".join(bidders_item(it) for it in page(items, n, size)))
+
+
+def bidders_bid_history(q):
+    it = find("ビッダーズ", q.get("exhibit_id", "")) or {}
+    rows = "".join("<Bid_Node><Bidder_Id>%s</Bidder_Id><Bid_Price>%d</Bid_Price><Bid_Date>%s</Bid_Date></Bid_Node>\n" % (
+        e(b["bidder"]), b["price"], bid_time(b).strftime("%Y/%m/%d %H:%M:%S")) for b in it.get("bid_history", []))
+    return '<?xml version="1.0" encoding="UTF-8"?>\n<Result><Request><Func>bid_history</Func></Request>\n%s</Result>\n' % rows
 
 
 def bidders_category(q):
@@ -439,6 +476,10 @@ def route(host, path, q):
         return xml, yahoo_search(q).encode()
     if host == "auctions.yahooapis.jp" and path.endswith("/auctionItem"):
         return xml, yahoo_auction_item(q).encode()
+    if host == "auctions.yahooapis.jp" and path.endswith("/BidHistory"):
+        return xml, yahoo_bid_history(q).encode()
+    if host == "auctions.yahooapis.jp" and path.endswith("/sellingList"):
+        return xml, yahoo_selling_list(q).encode()
     if host == "auctions.yahoo.co.jp" and path == "/jp/show/rating":
         return "text/html; charset=EUC-JP", yahoo_rating(q).encode("euc_jp")
     if host == "shopping.yahooapis.jp":
@@ -452,6 +493,8 @@ def route(host, path, q):
         return "text/html; charset=EUC-JP", rakuten_rating(q).encode("euc_jp")
     if host == "xml.bidders.co.jp" and path == "/bep/xml":
         return xml, bidders_xml(q).encode()
+    if host == "xml.bidders.co.jp" and path == "/bep/xml2" and q.get("func") == "bid_history":
+        return xml, bidders_bid_history(q).encode()
     if host == "xml.bidders.co.jp" and path == "/bep/xml2":
         return xml, bidders_category(q).encode()
     if host == "www.bidders.co.jp" and path.startswith("/eval/user/"):

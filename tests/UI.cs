@@ -70,7 +70,8 @@ namespace オークション.Tests
                 {
                     if (f.GetType().Name != "MessageBoxForm") continue;
                     seen.Add(string.Join("|", Texts(f)));
-                    Button b = Controls(f).OfType<Button>().FirstOrDefault(x => x.DialogResult == answer);
+                    // Mono's Yes button carries no DialogResult, only its text.
+                    Button b = Controls(f).OfType<Button>().FirstOrDefault(x => x.DialogResult == answer || x.Text.Replace("&", "") == answer.ToString());
                     if (b != null) b.PerformClick(); else f.Close();
                 }
             };
