@@ -436,6 +436,79 @@ namespace オークション
 		
 		
 		
+		/////////////////　マーク一覧クリック時 /////////////////
+		private void dataGridView2_CellContentClick(object sender, DataGridViewCellEventArgs e)
+		{
+			if (e.ColumnIndex == -1 || e.RowIndex == -1) {
+				return;
+			}
+			DataGridView dgv = (DataGridView)sender;
+			DataRow row = ((DataRowView)dgv.Rows[e.RowIndex].DataBoundItem).Row;
+			string name = dgv.Columns[e.ColumnIndex].Name;
+			if (name == "商品名DataGridViewTextBoxColumn2") {
+				url_hiraku(row["商品URL"].ToString());
+			}
+			if (name == "入札金額DataGridViewTextBoxColumn") {
+				// 空欄や数字でない答えでは何も変えない
+				int kingaku;
+				if (int.TryParse(Microsoft.VisualBasic.Interaction.InputBox("自動入札する金額 (円) を入力してください\r\n0 で自動入札をやめます", "入札金額", row["入札金額"].ToString()), out kingaku) && kingaku >= 0) {
+					row["入札金額"] = kingaku;
+					row["kounyuu_f"] = kingaku > 0;
+				}
+			}
+			if (name == "個数") {
+				int kosuu;
+				if (int.TryParse(Microsoft.VisualBasic.Interaction.InputBox("入札する個数を入力してください", "個数", row["個数"].ToString()), out kosuu) && kosuu >= 1) {
+					row["個数"] = kosuu;
+				}
+			}
+		}
+
+		///////////////// マークした商品の巡回 (毎秒) /////////////////
+		private void Mark_Timer_rihuressyu_Tick(object sender, EventArgs e)
+		{
+			// 1分ごとにサイトから最新の情報を取る
+			mark_kousin_byou++;
+			bool kousin = mark_kousin_byou >= 60;
+			if (kousin) {
+				mark_kousin_byou = 0;
+			}
+			foreach (DataRow row in dataSet2.Tables[0].Select()) {
+				if (row["状態名"].ToString() == "終了") {
+					continue;
+				}
+				if (kousin) {
+					Hashtable search_ret = Get_Mark_item(row["商品ID"].ToString(), row["サイト"].ToString());
+					if (search_ret.Count != 2) {
+						foreach (string key in new string[] { "商品名", "現在価格", "入札", "終了時刻", "状態", "状態名" }) {
+							if (search_ret[key] != null) {
+								row[key] = search_ret[key];
+							}
+						}
+					}
+				}
+				int sa = row["終了時刻"] is DateTime ? (int)((DateTime)row["終了時刻"] - DateTime.Now).TotalSeconds : 0;
+				row["残り時間"] = sa < 0 ? 0 : sa;
+				if (sa <= 0) {
+					row["状態名"] = "終了";
+					continue;
+				}
+				// 終了1分前に自動入札を始める (一つの商品に一度だけ)
+				if (sa <= 60 && (bool)row["kounyuu_f"] && !(bool)row["ブラウザ"]) {
+					jidou_nyuusatu nyuusatu_inst = new jidou_nyuusatu();
+					nyuusatu_inst.Show();
+					nyuusatu_inst.buy(row["サイト"].ToString(), row["商品URL"].ToString(), (int)row["入札金額"], (int)row["個数"], Settings.Instance.jidounyuusatu_test_f);
+					row["ブラウザ"] = true;
+					row["状態名"] = "自動入札を開始";
+				}
+			}
+			// 残り10分以内は警告色
+			foreach (DataGridViewRow g in dataGridView2.Rows) {
+				object nokori = ((DataRowView)g.DataBoundItem)["残り時間"];
+				g.DefaultCellStyle.BackColor = nokori is int && (int)nokori > 0 && (int)nokori <= 600 ? Settings.Instance.Design_keikoku : System.Drawing.Color.Empty;
+			}
+		}
+
 		///////////////// ロード /////////////////
 		private void Form1_Load(object sender, EventArgs e)
 		{
@@ -515,6 +588,8 @@ namespace オークション
 				return;
 			}
 			search_list_hozon();
+			// 通知領域のアイコンと吹き出しは閉じる時に消す
+			notifyIcon1.Visible = false;
 		}
 	}
 }

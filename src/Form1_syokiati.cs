@@ -34,6 +34,8 @@ namespace オークション
 
         // 一覧更新までの残り
         int kousin_timer = 0;
+        // マークした商品を前回サイトから取ってからの秒数
+        int mark_kousin_byou = 0;
         // 起動時の処理中なら true
         bool syokai = true;
         // 起動時の処理中に閉じられたら true

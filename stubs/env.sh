@@ -4,9 +4,12 @@ export LANG=ja_JP.UTF-8
 stub_pids=""
 trap 'kill $stub_pids 2>/dev/null' EXIT
 if [ -z "${DISPLAY:-}" ]; then
-    Xvfb :97 -screen 0 1280x900x24 >/dev/null 2>&1 &
+    n=97
+    while [ -e /tmp/.X$n-lock ]; do n=$((n + 1)); done
+    Xvfb :$n -screen 0 1280x900x24 >/dev/null 2>&1 &
     stub_pids="$stub_pids $!"
-    export DISPLAY=:97
+    export DISPLAY=:$n
+    until [ -e /tmp/.X11-unix/X$n ]; do sleep 0.2; done
 fi
 STUB_PORT=$(python3 -c 'import socket; s = socket.socket(); s.bind(("127.0.0.1", 0)); print(s.getsockname()[1])')
 export STUB_PORT

@@ -34,7 +34,9 @@ def live(site):
         end = STARTED + timedelta(minutes=it.get("ends_in_minutes", 60 * 24 * 30))
         if end <= now:
             continue
-        out.append(dict(it, end=end))
+        # A listing with price_step is bid up by that much, one bid more, each minute.
+        steps = int((now - STARTED).total_seconds() // 60) if "price_step" in it else 0
+        out.append(dict(it, end=end, price=it["price"] + steps * it.get("price_step", 0), bids=it.get("bids", 0) + steps))
     return out
 
 

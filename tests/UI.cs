@@ -81,14 +81,24 @@ namespace オークション.Tests
             return seen;
         }
 
+        /// <summary>Runs body, typing text into each input box (a plain Form under Mono) that it opens.</summary>
+        public static void Typing(string text, Action body)
+        {
+            OnForm<Form>(f =>
+            {
+                Controls(f).OfType<TextBox>().Single().Text = text;
+                Controls(f).OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+            }, body, f => f.GetType() == typeof(Form));
+        }
+
         /// <summary>Runs body; when it opens a form of type T, act is given it once.</summary>
-        public static void OnForm<T>(Action<T> act, Action body) where T : Form
+        public static void OnForm<T>(Action<T> act, Action body, Func<T, bool> which = null) where T : Form
         {
             bool done = false;
             System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 100 };
             t.Tick += (s, e) =>
             {
-                T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
+                T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible && (which == null || which(x)));
                 if (f == null || done) return;
                 done = true;
                 act(f);
@@ -117,7 +127,7 @@ namespace オークション.Tests
 
         public static string SettingsFile
         {
-            get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "オークション", "settings.dat"); }
+            get { return (string)Get(typeof(Settings), "FilePath"); }
         }
 
         /// <summary>Starts Form1 as Program does and waits until its start-up worker is done.</summary>

@@ -72,7 +72,7 @@ namespace オークション.Tests
                 UI.Get<TextBox>(f, "textBox4").Text = "5";
                 Update(f, entry);
                 Assert.DoesNotContain("一眼レフ カメラ ボディ", Titles(f));
-                Assert.Contains("デジタルカメラ 美品 カメラ工房", Titles(f));
+                Assert.Contains("カメラ用 レンズ 50mm", Titles(f));
                 UI.Get<TextBox>(f, "textBox4").Text = "";
                 ds.Clear();
 
