@@ -356,15 +356,6 @@ namespace オークション
             }
         }
 
-        /// <summary>
-        /// Shows the refreshed ratings. The worker is started from get_all_oku on
-        /// backgroundWorker1's thread, so this may not run on the form's thread.
-        /// </summary>
-        private void syuppinsya_kousin_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
-        {
-            BeginInvoke(new MethodInvoker(dataGridView1.Refresh));
-        }
-
         private void checkBox11_CheckedChanged(object sender, EventArgs e)
 		{
 		}

@@ -24,6 +24,23 @@ namespace オークション.Tests
         }
 
         [Fact]
+        public void Closing_during_start_up_waits_for_it()
+        {
+            UI.Run(() =>
+            {
+                UI.Fresh();
+                Form1 f = new Form1();
+                f.Show();
+                f.Close();
+                Assert.False(f.IsDisposed);
+                Assert.True((bool)UI.Get(f, "end_f"));
+                UI.Until(() => f.IsDisposed);
+                Assert.Contains("バージョンの取得と、時刻の調整を完了", UI.Get<TextBox>(f, "log").Text);
+                UI.Idle(f);
+            });
+        }
+
+        [Fact]
         public void No_entry_is_added_past_the_limit()
         {
             UI.Run(() =>

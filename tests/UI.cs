@@ -130,10 +130,16 @@ namespace オークション.Tests
             get { return (string)Get(typeof(Settings), "FilePath"); }
         }
 
+        /// <summary>Removes the saved settings, so the next Form1 starts as on a new machine.</summary>
+        public static void Fresh()
+        {
+            if (File.Exists(SettingsFile)) File.Delete(SettingsFile);
+        }
+
         /// <summary>Starts Form1 as Program does and waits until its start-up worker is done.</summary>
         public static Form1 Start(bool fresh = true)
         {
-            if (fresh && File.Exists(SettingsFile)) File.Delete(SettingsFile);
+            if (fresh) Fresh();
             Form1 f = new Form1();
             f.Show();
             Until(() => !(bool)Get(f, "syokai"));
