@@ -544,23 +544,7 @@ namespace オークション
         /// </summary>
         public void ver_check()
         {
-            string html = "";
-            try
-            {
-                WebRequest req = WebRequest.Create("http://auction-helper.example/version.txt");
-                WebResponse wr = req.GetResponse();
-                Stream f = wr.GetResponseStream();
-                if (f != null)
-                {
-                    StreamReader sr = new StreamReader(f, System.Text.Encoding.UTF8);
-                    html = sr.ReadToEnd();
-                    f.Close();
-                }
-                wr.Close();
-            }
-            catch
-            {
-            }
+            string html = get_xml("http://auction-helper.example/version.txt");
 
             // ProductVersion may carry a suffix such as "+build"; only its numbers are compared.
             Match my = Regex.Match(html, "([0-9]+(\\.[0-9]+)+)");

@@ -325,33 +325,14 @@ namespace オークション
         /// <param name="syouhin_id">オークションID</param>
         public Hashtable get_yahoo_oku_kategori_info(string syouhin_id)
         {
-            Hashtable sed = new Hashtable();
-            try
+            Hashtable sed = get_kategori_info(
+                "http://auctions.yahooapis.jp/AuctionWebService/V2/auctionItem?appid=" + c_yahoo_kaihatu_id + "&auctionID=" + syouhin_id,
+                "<CategoryID>(.*?)</CategoryID>.*?<CategoryPath>(.*?)</CategoryPath>");
+            // カテゴリ名はパスの最後 ("オークション > 家電、AV、カメラ > ... > デジタルカメラ")
+            if (sed["カテゴリ名"] != null)
             {
-                HttpWebRequest req = (HttpWebRequest)WebRequest.Create("http://auctions.yahooapis.jp/AuctionWebService/V2/auctionItem?appid=" + c_yahoo_kaihatu_id + "&auctionID=" + syouhin_id);
-                HttpWebResponse res = (HttpWebResponse)req.GetResponse();
-                System.IO.Stream sm = res.GetResponseStream();
-                if (sm != null)
-                {
-                    System.IO.StreamReader sr = new System.IO.StreamReader(sm, Encoding.UTF8);
-                    string xml = sr.ReadToEnd();
-                    sm.Close();
-                    xml = xml.Replace("\n", "");                                //改行削除
-                    xml = xml.Replace("\r", "");                                //改行削除
-                    xml = xml.Replace("\t", "");                                //改行削除
-                    // カテゴリ名はパスの最後 ("オークション > 家電、AV、カメラ > ... > デジタルカメラ")
-                    Match ma1 = Regex.Match(xml, "<CategoryID>(.*?)</CategoryID>.*?<CategoryPath>(.*?)</CategoryPath>");
-                    if (ma1.Success)
-                    {
-                        string[] path = HttpUtility.HtmlDecode(ma1.Groups[2].Value).Split('>');
-                        sed["カテゴリID"] = ma1.Groups[1].Value;
-                        sed["カテゴリ名"] = path[path.Length - 1].Trim();
-                    }
-                }
-                res.Close();
-            }
-            catch (Exception)
-            {
+                string[] path = HttpUtility.HtmlDecode((string)sed["カテゴリ名"]).Split('>');
+                sed["カテゴリ名"] = path[path.Length - 1].Trim();
             }
             return sed;
         }
@@ -362,33 +343,52 @@ namespace オークション
         /// <param name="kategori_id">ジャンルID</param>
         public Hashtable get_rakuten_oku_kategori_info(string kategori_id)
         {
+            return get_kategori_info(
+                "http://api.rakuten.co.jp/rws/3.0/rest?developerId=" + c_rakuten_kaihatu_id + "&operation=AuctionGenreSearch&version=2010-09-15&genrePath=0&auctionGenreId=" + kategori_id,
+                "<current>.*?<genreId>(.*?)</genreId>.*?<genreName>(.*?)</genreName>.*?</current>");
+        }
+
+        /// <summary>
+        /// pattern の 1 番目をカテゴリID、2 番目をカテゴリ名にします。取れなければ空の Hashtable
+        /// </summary>
+        Hashtable get_kategori_info(string url, string pattern)
+        {
             Hashtable sed = new Hashtable();
+            Match ma1 = Regex.Match(get_xml(url), pattern);
+            if (ma1.Success)
+            {
+                sed["カテゴリID"] = ma1.Groups[1].Value;
+                sed["カテゴリ名"] = ma1.Groups[2].Value;
+            }
+            return sed;
+        }
+
+        /// <summary>
+        /// url の本文を UTF-8 で読み、改行とタブを除いて返します。失敗したら空文字列
+        /// </summary>
+        internal static string get_xml(string url)
+        {
+            string xml = "";
             try
             {
-                HttpWebRequest req = (HttpWebRequest)WebRequest.Create("http://api.rakuten.co.jp/rws/3.0/rest?developerId=" + c_rakuten_kaihatu_id + "&operation=AuctionGenreSearch&version=2010-09-15&genrePath=0&auctionGenreId=" + kategori_id);
-                HttpWebResponse res = (HttpWebResponse)req.GetResponse();
+                WebRequest req = WebRequest.Create(url);
+                WebResponse res = req.GetResponse();
                 System.IO.Stream sm = res.GetResponseStream();
                 if (sm != null)
                 {
                     System.IO.StreamReader sr = new System.IO.StreamReader(sm, Encoding.UTF8);
-                    string xml = sr.ReadToEnd();
+                    xml = sr.ReadToEnd();
                     sm.Close();
-                    xml = xml.Replace("\n", "");                                //改行削除
-                    xml = xml.Replace("\r", "");                                //改行削除
-                    xml = xml.Replace("\t", "");                                //改行削除
-                    Match ma1 = Regex.Match(xml, "<current>.*?<genreId>(.*?)</genreId>.*?<genreName>(.*?)</genreName>.*?</current>");
-                    if (ma1.Success)
-                    {
-                        sed["カテゴリID"] = ma1.Groups[1].Value;
-                        sed["カテゴリ名"] = ma1.Groups[2].Value;
-                    }
                 }
                 res.Close();
             }
             catch (Exception)
             {
             }
-            return sed;
+            xml = xml.Replace("\n", "");                                //改行削除
+            xml = xml.Replace("\r", "");                                //改行削除
+            xml = xml.Replace("\t", "");                                //改行削除
+            return xml;
         }
 
         //---------------------
@@ -985,30 +985,10 @@ namespace オークション
             string query = HttpUtility.UrlEncode(keywords);
             for (int j = 1; j <= gethitsukensuu; j++)
             {
-                string xml = "";
-                try
-                {
-                    HttpWebRequest req = (HttpWebRequest)WebRequest.Create(
-                        "http://svcs.ebay.com/services/search/FindingService/v1?OPERATION-NAME=findItemsAdvanced&SERVICE-VERSION=1.0.0&SECURITY-APPNAME="
-                        + c_ebay_kaihatu_id + "&RESPONSE-DATA-FORMAT=XML&REST-PAYLOAD&keywords=" + query + categ_id + item_filter
-                        + "&paginationInput.entriesPerPage=100&paginationInput.pageNumber=" + j);
-                    HttpWebResponse res = (HttpWebResponse)req.GetResponse();
-                    System.IO.Stream sm = res.GetResponseStream();
-                    if (sm != null)
-                    {
-                        System.IO.StreamReader sr = new System.IO.StreamReader(sm, Encoding.UTF8);
-                        xml = sr.ReadToEnd();
-                        sm.Close();
-                    }
-                    res.Close();
-                }
-                catch (Exception)
-                {
-                    break;
-                }
-                xml = xml.Replace("\n", "");                                //改行削除
-                xml = xml.Replace("\r", "");                                //改行削除
-                xml = xml.Replace("\t", "");                                //改行削除
+                string xml = get_xml(
+                    "http://svcs.ebay.com/services/search/FindingService/v1?OPERATION-NAME=findItemsAdvanced&SERVICE-VERSION=1.0.0&SECURITY-APPNAME="
+                    + c_ebay_kaihatu_id + "&RESPONSE-DATA-FORMAT=XML&REST-PAYLOAD&keywords=" + query + categ_id + item_filter
+                    + "&paginationInput.entriesPerPage=100&paginationInput.pageNumber=" + j);
                 for (Match ma1 = Regex.Match(xml, "<item>(.*?)</item>"); ma1.Success; ma1 = ma1.NextMatch())
                 {
                     string item = ma1.Groups[1].Value;

@@ -1,7 +1,4 @@
 using System;
-using System.IO;
-using System.Net;
-using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
@@ -42,28 +39,7 @@ namespace オークション
             }
             this.Text = site + " " + id + " の入札履歴";
 
-            string xml = "";
-            try
-            {
-                WebRequest req = WebRequest.Create(url);
-                WebResponse res = req.GetResponse();
-                Stream st = res.GetResponseStream();
-                if (st != null)
-                {
-                    StreamReader sr = new StreamReader(st, Encoding.UTF8);
-                    xml = sr.ReadToEnd();
-                    st.Close();
-                }
-                res.Close();
-            }
-            catch (Exception)
-            {
-            }
-            xml = xml.Replace("\n", "");
-            xml = xml.Replace("\r", "");
-            xml = xml.Replace("\t", "");
-
-            for (Match ma = Regex.Match(xml, pattern); ma.Success; ma = ma.NextMatch())
+            for (Match ma = Regex.Match(Form1.get_xml(url), pattern); ma.Success; ma = ma.NextMatch())
             {
                 ListViewItem item = new ListViewItem(ma.Groups[1].Value);
                 item.SubItems.Add(ma.Groups[2].Value.Split('.')[0] + "円");
