@@ -742,16 +742,18 @@ namespace オークション
         /// </summary>
         public void reg_startup_add()
         {
-            RegistryKey key = Registry.CurrentUser.OpenSubKey
-                ("Software\\Microsoft\\Windows\\CurrentVersion\\Run", true);
+            // CreateSubKey opens the key, or makes it where it is not there yet (Mono's registry).
+            RegistryKey key = Registry.CurrentUser.CreateSubKey
+                ("Software\\Microsoft\\Windows\\CurrentVersion\\Run");
             key.SetValue("selrolinnosusume", Application.ExecutablePath);
             key.Close();
         }
 
         public void reg_startup_del()
         {
-            RegistryKey key = Registry.CurrentUser.OpenSubKey
-                ("Software\\Microsoft\\Windows\\CurrentVersion\\Run", true);
+            // CreateSubKey opens the key, or makes it where it is not there yet (Mono's registry).
+            RegistryKey key = Registry.CurrentUser.CreateSubKey
+                ("Software\\Microsoft\\Windows\\CurrentVersion\\Run");
             // With false, deleting a value that is not there does not throw.
             key.DeleteValue("selrolinnosusume", false);
             key.Close();

@@ -84,6 +84,39 @@ namespace オークション.Tests
         }
 
         [Fact]
+        public void A_click_on_a_seller_shows_the_rating_the_sellers_listings_and_can_exclude_them()
+        {
+            UI.Run(() =>
+            {
+                Form1 f = UI.Start();
+                Search(f, "カメラ");
+                string score = null;
+                string[] comments = null, listings = null;
+                UI.OnForm<hyouka>(h =>
+                {
+                    score = UI.Get<Label>(h, "hyouka_text").Text;
+                    comments = UI.Get<ListBox>(h, "listBox1").Items.Cast<object>().Select(x => x.ToString()).ToArray();
+                    UI.Get<Button>(h, "button3").PerformClick();
+                    user_syuppin u = Application.OpenForms.OfType<user_syuppin>().Single();
+                    listings = UI.Get<ListView>(u, "listView1").Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+                    u.Close();
+                    h.Close();
+                }, () => Click(f, "出品者DataGridViewTextBoxColumn1", "y1001"));
+                Dictionary<string, object> seller = Stub.Seller("ヤフー:camera_kobo");
+                Assert.Equal(seller["good"] + " - " + seller["bad"] + " = " + ((int)seller["good"] - (int)seller["bad"]), score);
+                Assert.Contains("迅速な対応ありがとうございました。", comments);
+                Assert.Equal(new[] { "デジタルカメラ 美品 カメラ工房" }, listings);
+                Assert.Empty(Settings.Instance.BAN_List);
+
+                // 除外する: the seller goes into BAN_List and its rows leave the grid.
+                UI.OnForm<hyouka>(h => UI.Get<Button>(h, "button1").PerformClick(), () => Click(f, "出品者DataGridViewTextBoxColumn1", "y1001"));
+                Assert.Equal(new[] { "ヤフー : camera_kobo" }, UI.Get<ListBox>(f, "listBox2").Items.Cast<object>().Select(x => x.ToString()));
+                Assert.Empty(UI.Get<DataSet>(f, "dataSet1").Tables[0].Select("出品者 = 'camera_kobo'"));
+                UI.Stop(f);
+            });
+        }
+
+        [Fact]
         public void A_sellers_listing_holds_exactly_the_sellers_live_listings()
         {
             UI.Run(() =>
