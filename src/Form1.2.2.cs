@@ -202,8 +202,7 @@ namespace オークション
 				row[i].Delete();
 			}
 			Settings.Instance.Search_List.Remove(item);
-			listBox1.DataSource = null;
-			listBox1.DataSource = Settings.Instance.Search_List;
+			((CurrencyManager)listBox1.BindingContext[listBox1.DataSource]).Refresh();
 			search_list_hozon();
 		}
 

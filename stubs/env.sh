@@ -9,7 +9,7 @@ if [ -z "${DISPLAY:-}" ]; then
     Xvfb :$n -screen 0 1280x900x24 >/dev/null 2>&1 &
     stub_pids="$stub_pids $!"
     export DISPLAY=:$n
-    until [ -e /tmp/.X11-unix/X$n ]; do sleep 0.2; done
+    until python3 -c "import socket; socket.socket(socket.AF_UNIX).connect('/tmp/.X11-unix/X$n')" 2>/dev/null; do sleep 0.2; done
 fi
 STUB_PORT=$(python3 -c 'import socket; s = socket.socket(); s.bind(("127.0.0.1", 0)); print(s.getsockname()[1])')
 export STUB_PORT

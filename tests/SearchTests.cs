@@ -82,6 +82,8 @@ namespace オークション.Tests
                 Assert.Contains("80101\t楽天太郎(楽天太郎): 良い\r説明どおりの品でした。", rakuten[2]);
 
                 Assert.Equal(Total("ビッダーズ:bid_camera"), Hyouka(f, "ビッダーズ", "bid_camera", "", "個人")[0]);
+                // A Rakuten shop of 楽天市場 is not looked up.
+                Assert.Equal("取得不能", Hyouka(f, "楽天", "レンズ商会", "http://auction.item.rakuten.co.jp/10012345/a/1000001/", "楽天市場店舗")[0]);
 
                 Assert.Equal("取得不能", Hyouka(f, "ヤフー", "nobody_here", "", "個人")[0]);
                 Assert.Equal("取得不能", Hyouka(f, "ビッダーズ", "nobody_here", "", "個人")[0]);

@@ -41,6 +41,47 @@ namespace オークション.Tests
         }
 
         [Fact]
+        public void A_double_press_of_delete_removes_one_entry()
+        {
+            UI.Run(() =>
+            {
+                Form1 f = UI.Start();
+                Button button1 = UI.Get<Button>(f, "button1"), button3 = UI.Get<Button>(f, "button3");
+                button1.PerformClick();
+                button1.PerformClick();
+                button3.PerformClick();
+                button3.PerformClick();
+                Assert.Equal(2, Settings.Instance.Search_List.Count);
+                Assert.Equal(2, UI.Get<ListBox>(f, "listBox1").Items.Count);
+                UI.Until(() => button3.Enabled, 5);
+                UI.Get<ListBox>(f, "listBox1").SelectedIndex = 0;
+                button3.PerformClick();
+                Assert.Single(Settings.Instance.Search_List);
+                UI.Stop(f);
+            });
+        }
+
+        [Fact]
+        public void Each_category_preset_gives_the_entry_the_category_of_its_name()
+        {
+            UI.Run(() =>
+            {
+                Form1 f = UI.Start();
+                ComboBox comboBox4 = UI.Get<ComboBox>(f, "comboBox4");
+                Hashtable_my entry = (Hashtable_my)UI.Get<ListBox>(f, "listBox1").SelectedItem;
+                Assert.Equal(26, comboBox4.Items.Count);
+                for (int i = 2; i < comboBox4.Items.Count; i++)
+                {
+                    comboBox4.SelectedIndex = i;
+                    Assert.Equal(comboBox4.Text, entry["ヤフー_カテゴリ名"]);
+                }
+                comboBox4.SelectedIndex = 1;
+                Assert.Equal("", entry["ヤフー_カテゴリID"]);
+                UI.Stop(f);
+            });
+        }
+
+        [Fact]
         public void No_entry_is_added_past_the_limit()
         {
             UI.Run(() =>

@@ -94,6 +94,23 @@ namespace オークション.Tests
         }
 
         [Fact]
+        public void Delete_timer_drops_ended_listings()
+        {
+            UI.Run(() =>
+            {
+                Form1 f = UI.Start();
+                Update(f, Entry(f, "カメラ"));
+                DataTable table = UI.Get<DataSet>(f, "dataSet1").Tables[0];
+                int rows = table.Rows.Count;
+                table.Select("商品ID = 'y1001'").Single()["終了時刻"] = System.DateTime.Now.AddSeconds(-1);
+                UI.Call(f, "Delete_timer_Tick", f, System.EventArgs.Empty);
+                Assert.Empty(table.Select("商品ID = 'y1001'"));
+                Assert.Equal(rows - 1, table.Rows.Count);
+                UI.Stop(f);
+            });
+        }
+
+        [Fact]
         public void Only_an_alert_entry_announces_new_listings_and_not_on_its_first_run()
         {
             UI.Run(() =>
