@@ -201,8 +201,12 @@ namespace オークション
 			for (int i = 0; i < row.Count(); i++) {
 				row[i].Delete();
 			}
+			int erabi = listBox1.SelectedIndex;
 			Settings.Instance.Search_List.Remove(item);
 			((CurrencyManager)listBox1.BindingContext[listBox1.DataSource]).Refresh();
+			// 残った条件を選び直して表示する。無くなれば入力できなくする
+			listBox1.SelectedIndex = Math.Min(erabi, listBox1.Items.Count - 1);
+			groupBox1.Enabled = groupBox6.Enabled = listBox1.Items.Count > 0;
 			search_list_hozon();
 		}
 
@@ -264,8 +268,10 @@ namespace オークション
 			if (box.Enabled && box.Tag is bool && (bool)box.Tag) {
 				search_list_hozon();
 				box.Tag = false;
-				// 一覧の表示名を新しくする
+				// 一覧の表示名を新しくし、編集中の条件を選んだままにする
+				object item = listBox1.SelectedItem;
 				((CurrencyManager)listBox1.BindingContext[listBox1.DataSource]).Refresh();
+				listBox1.SelectedItem = item;
 			}
 		}
 

@@ -24,6 +24,32 @@ namespace オークション.Tests
         }
 
         [Fact]
+        public void Edits_after_a_box_is_left_stay_in_the_entry()
+        {
+            UI.Run(() =>
+            {
+                Form1 f = UI.Start();
+                UI.Get<Button>(f, "button1").PerformClick();
+                TextBox textBox1 = UI.Get<TextBox>(f, "textBox1"), textBox3 = UI.Get<TextBox>(f, "textBox3");
+                CheckBox checkBox1 = UI.Get<CheckBox>(f, "checkBox1");
+                textBox1.Focus();
+                textBox1.Text = "レンズ";
+                textBox3.Focus();
+                textBox3.Text = "5000";
+                checkBox1.Focus();
+                checkBox1.Checked = true;
+                textBox1.Focus();
+                UI.Stop(f);
+
+                Form1 g = UI.Start(fresh: false);
+                Hashtable_my entry = UI.Get<ListBox>(g, "listBox1").Items.Cast<Hashtable_my>().Single(h => (string)h["キーワード"] == "レンズ");
+                Assert.Equal("5000", entry["最高価格"]);
+                Assert.True((bool)entry["アラート"]);
+                UI.Stop(g);
+            });
+        }
+
+        [Fact]
         public void Closing_during_start_up_waits_for_it()
         {
             UI.Run(() =>
@@ -52,11 +78,14 @@ namespace オークション.Tests
                 button3.PerformClick();
                 button3.PerformClick();
                 Assert.Equal(2, Settings.Instance.Search_List.Count);
-                Assert.Equal(2, UI.Get<ListBox>(f, "listBox1").Items.Count);
+                ListBox list = UI.Get<ListBox>(f, "listBox1");
+                Assert.Equal(2, list.Items.Count);
+                Assert.Same(Settings.Instance.Search_List[1], list.SelectedItem);
                 UI.Until(() => button3.Enabled, 5);
-                UI.Get<ListBox>(f, "listBox1").SelectedIndex = 0;
+                list.SelectedIndex = 0;
                 button3.PerformClick();
                 Assert.Single(Settings.Instance.Search_List);
+                Assert.Same(Settings.Instance.Search_List[0], list.SelectedItem);
                 UI.Stop(f);
             });
         }
