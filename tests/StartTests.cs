@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -46,6 +47,26 @@ namespace オークション.Tests
                 Assert.Equal("5000", entry["最高価格"]);
                 Assert.True((bool)entry["アラート"]);
                 UI.Stop(g);
+            });
+        }
+
+        [Fact]
+        public void The_grids_stay_inside_their_tab_pages_when_the_window_is_resized()
+        {
+            UI.Run(() =>
+            {
+                Form1 f = UI.Start();
+                foreach (Size size in new[] { f.Size, new Size(1260, 880), new Size(800, 500) })
+                {
+                    f.Size = size;
+                    UI.Pump(200);
+                    foreach (string name in new[] { "dataGridView1", "dataGridView2" })
+                    {
+                        DataGridView grid = UI.Get<DataGridView>(f, name);
+                        Assert.True(grid.Parent.ClientRectangle.Contains(grid.Bounds), name + " " + grid.Bounds + " in " + grid.Parent.ClientRectangle);
+                    }
+                }
+                UI.Stop(f);
             });
         }
 
