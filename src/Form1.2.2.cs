@@ -204,9 +204,14 @@ namespace オークション
 			int erabi = listBox1.SelectedIndex;
 			Settings.Instance.Search_List.Remove(item);
 			((CurrencyManager)listBox1.BindingContext[listBox1.DataSource]).Refresh();
-			// 残った条件を選び直して表示する。無くなれば入力できなくする
+			// 残った条件を選び直して表示する。無くなれば何も表示せず、入力できなくする
 			listBox1.SelectedIndex = Math.Min(erabi, listBox1.Items.Count - 1);
 			groupBox1.Enabled = groupBox6.Enabled = listBox1.Items.Count > 0;
+			if (listBox1.Items.Count == 0) {
+				textBox1.Text = textBox2.Text = textBox3.Text = textBox4.Text = textBox5.Text = label15.Text = "";
+				comboBox1.SelectedIndex = comboBox3.SelectedIndex = -1;
+				checkBox1.Checked = false;
+			}
 			search_list_hozon();
 		}
 

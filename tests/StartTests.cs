@@ -107,6 +107,11 @@ namespace オークション.Tests
                 button3.PerformClick();
                 Assert.Single(Settings.Instance.Search_List);
                 Assert.Same(Settings.Instance.Search_List[0], list.SelectedItem);
+                UI.Until(() => button3.Enabled, 5);
+                button3.PerformClick();
+                Assert.Empty(list.Items);
+                Assert.Equal("", UI.Get<TextBox>(f, "textBox1").Text);
+                Assert.False(UI.Get<GroupBox>(f, "groupBox1").Enabled);
                 UI.Stop(f);
             });
         }
