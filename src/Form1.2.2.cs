@@ -29,12 +29,11 @@ namespace オークション
 		private void timer1_Tick(object sender, EventArgs e)
 		{
 			if (Settings.Instance.Search_List.Count > 0) {
-				// 全リスト更新処理
-				dataGridView1.DataSource = null;
-				log_add("全リストの更新開始");
-
-				// バックグラウンドで検索開始
+				// バックグラウンドで検索開始 (更新中なら、その更新が終わるまで何もしない)
                 if (!backgroundWorker1.IsBusy) {
+					// 全リスト更新処理
+					dataGridView1.DataSource = null;
+					log_add("全リストの更新開始");
 					backgroundWorker1.RunWorkerAsync();
 				}
 			}

@@ -135,7 +135,7 @@ public partial class Form1 : System.Windows.Forms.Form {
 													&& (string)row[col1_2] == (string)Search_data["キーワード"])
 										select row).ToArray();
 						//今回読み込みもしくは表示中のテーブルで画像を取得済み
-						if (dr.Count() >= 1 && dr[0]["画像"] != null) {
+						if (dr.Count() >= 1 && dr[0]["画像"] != DBNull.Value) {
 							Data["画像"] = dr[0]["画像"];
 						}
 						else {
@@ -277,7 +277,7 @@ public partial class Form1 : System.Windows.Forms.Form {
 
 			//除外キーワードの登録
 			if ((string)Search_data["除外キーワード"] != "") {
-				work_search_val2 = "&NGKeyword=" + (string)Search_data["除外キーワード"];
+				work_search_val2 = "&NGKeyword=" + HttpUtility.UrlEncode((string)Search_data["除外キーワード"]);
 			}
 			//カテゴリIDの登録
 			if ((string)Search_data["楽天_カテゴリID"] != "") {
@@ -362,7 +362,7 @@ public partial class Form1 : System.Windows.Forms.Form {
 										select row).ToArray();
 
 					//今回読み込みもしくは表示中のテーブルで画像を取得済み
-					if (dr.Count() >= 1 && dr[0]["画像"] != null) {
+					if (dr.Count() >= 1 && dr[0]["画像"] != DBNull.Value) {
 						Data["画像"] = dr[0]["画像"];
 					}
 					else {
@@ -628,7 +628,12 @@ public partial class Form1 : System.Windows.Forms.Form {
 				
 
 					}
+				catch (Exception) {
+					// 検索に失敗したサイトは飛ばし、取れた分だけを使う
+				}
 				finally{
+					// 後で例外が出ても、次の更新で検索できるように解放する
+					Search_Data["lock"] = false;
 
 					//戻り値をほぞん
 					sendata = HashCombine(deccount1, deccount2);

@@ -137,8 +137,10 @@ namespace オークション
 							search_ret["商品URL"] = "http://www.bidders.co.jp/aff/YOUR_AFFILIATE_CODE/YOUR_AFFILIATE_ID/WS/pitem_GK" + regCheck.Groups[1].Value;
 							// EndDate has no year and no seconds. The current year is put in front
 							// and ":00" is added, turning "MM/dd HH:mm" into "yyyy/MM/dd
-							// HH:mm:00".
+							// HH:mm:00". A date half a year or more past is next year's (January
+							// seen in December).
 							DateTime henkou = DateTime.Parse(DateTime.Now.Year.ToString() + "/" + regCheck.Groups[6].Value + ":00");
+							if (henkou < DateTime.Now.AddMonths(-6)) henkou = henkou.AddYears(1);
 							search_ret["入札"] = regCheck.Groups[4].Value;
 							
 							try {

@@ -472,6 +472,8 @@ namespace オークション
                 }
                 dataSet2.Tables[0].Rows.Add(newRow);
             }
+            // A form shown with ShowDialog is not disposed on close, so it is disposed here.
+            frm_kara.Dispose();
         }
 
 

@@ -141,6 +141,8 @@ namespace オークション
                             DateTime 終了時刻;
                             string 終了時刻s;
                             終了時刻 = DateTime.Parse((DateTime.Now.Year).ToString() + "/" + ma2.Groups[6].Value + ":00");
+                            //年が無いので、半年以上前になる日付は来年の終了 (12月に見る1月終了の商品)
+                            if (終了時刻 < DateTime.Now.AddMonths(-6)) 終了時刻 = 終了時刻.AddYears(1);
                             if (DateTime.Now < 終了時刻)//-------------------------------------◆
                             {
 
@@ -156,14 +158,14 @@ namespace オークション
                                 Data["入札件数"] = ma2.Groups[4].Value; ;
                                 Data["現在価格"] = ma2.Groups[5].Value.Replace("円", "");
                                 //終了時刻
-                                終了時刻s = (DateTime.Now.Year).ToString() + "/" + ma2.Groups[6].Value + ":00";
+                                終了時刻s = 終了時刻.ToString();
                                 Data["終了時刻"] = DateTime.Parse(終了時刻s);//</EndDate>
                                 Data["カテゴリID"] = ma2.Groups[7].Value;
                                 Data["オークション"] = true;
                                 DataColumn col6 = dataSet1.Tables[0].Columns["商品ID"];
                                 DataColumn col7 = dataSet1.Tables[0].Columns["キーワード"];
                                 DataRow[] row1 = (from row in dataSet1.Tables[0].AsEnumerable() where (string)row[col6] == (string)Data["商品ID"] && (string)row[col7] == (string)Search_data["キーワード"] select row).ToArray();
-                                if (row1.Count() >= 1 && row1[0]["画像"] != null)
+                                if (row1.Count() >= 1 && row1[0]["画像"] != DBNull.Value)
                                 {
                                     Data["画像"] = row1[0]["画像"];
                                 }
@@ -420,7 +422,7 @@ namespace オークション
             }
             for (int j = 1; j <= 5; j++)
             {
-                string requestUrl = "Service=AWSECommerceService&Version=2009-03-31&Operation=ItemSearch&AssociateTag=YOUR_ASSOCIATE_TAG&SearchIndex=" + temp1 + "&ResponseGroup=Medium&ItemPage=" + j + "&Keywords=" + query_normal;
+                string requestUrl = "Service=AWSECommerceService&Version=2009-03-31&Operation=ItemSearch&AssociateTag=YOUR_ASSOCIATE_TAG&SearchIndex=" + temp1 + "&ResponseGroup=Medium&ItemPage=" + j + "&Keywords=" + HttpUtility.UrlEncode(query_normal);
 
                 url = helper.Sign(requestUrl);
                 string xml = "";
@@ -547,7 +549,7 @@ namespace オークション
             }
             if ((string)Search_data["除外キーワード"] != "")
             {
-                除外キーワード = "&NGKeyword=" + (string)Search_data["除外キーワード"];
+                除外キーワード = "&NGKeyword=" + HttpUtility.UrlEncode((string)Search_data["除外キーワード"]);
             }
             if ((string)Search_data["楽天_カテゴリID"] != "")
             {
@@ -617,7 +619,7 @@ namespace オークション
                         DataColumn col6 = dataSet1.Tables[0].Columns["商品ID"];
                         DataColumn col7 = dataSet1.Tables[0].Columns["キーワード"];
                         DataRow[] row1 = (from row in dataSet1.Tables[0].AsEnumerable() where (string)row[col6] == (string)Data["商品ID"] && (string)row[col7] == (string)Search_data["キーワード"] select row).ToArray();
-                        if (row1.Count() >= 1 && row1[0]["画像"] != null)
+                        if (row1.Count() >= 1 && row1[0]["画像"] != DBNull.Value)
                         {
                             Data["画像"] = row1[0]["画像"];
                         }
@@ -817,7 +819,7 @@ namespace オークション
                     DataColumn col6 = dataSet1.Tables[0].Columns["商品ID"];
                     DataColumn col7 = dataSet1.Tables[0].Columns["キーワード"];
                     DataRow[] row1 = (from row in dataSet1.Tables[0].AsEnumerable() where (string)row[col6] == (string)Data["商品ID"] && (string)row[col7] == (string)Search_data["キーワード"] select row).ToArray();
-                    if (row1.Count() >= 1 && row1[0]["画像"] != null)
+                    if (row1.Count() >= 1 && row1[0]["画像"] != DBNull.Value)
                     {
                         Data["画像"] = row1[0]["画像"];
                     }
@@ -1018,7 +1020,7 @@ namespace オークション
                     DataColumn col6 = dataSet1.Tables[0].Columns["商品ID"];
                     DataColumn col7 = dataSet1.Tables[0].Columns["キーワード"];
                     DataRow[] row1 = (from row in dataSet1.Tables[0].AsEnumerable() where (string)row[col6] == (string)Data["商品ID"] && (string)row[col7] == (string)Search_data["キーワード"] select row).ToArray();
-                    if (row1.Count() >= 1 && row1[0]["画像"] != null)
+                    if (row1.Count() >= 1 && row1[0]["画像"] != DBNull.Value)
                     {
                         Data["画像"] = row1[0]["画像"];
                     }

@@ -390,9 +390,13 @@ namespace オークション
         {
 
 
-            // The selected item must be a Hashtable_my, and each key read here must hold a
-            // non-null value because ToString is called on it.
+            // With no entry selected nothing opens. Each key read here must hold a non-null
+            // value because ToString is called on it.
             Hashtable_my hash = (Hashtable_my)listBox1.SelectedItem;
+            if (hash == null)
+            {
+                return;
+            }
 
             // The keyword and excluded keyword are URL-encoded because they can contain spaces,
             // symbols or Japanese text. The category and prices go into the query as stored.

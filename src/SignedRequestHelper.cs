@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Security.Cryptography;
 using System.Text;
+using System.Web;
 
 namespace オークション
 {
@@ -23,8 +24,8 @@ namespace オークション
         }
 
         /// <summary>
-        /// "名前=値&amp;..." の形のクエリに AWSAccessKeyId と Timestamp を加え、名前順に並べて署名した
-        /// DESTINATION の完全な URL を返す。
+        /// "名前=値&amp;..." の形のクエリ (値は URL エンコード済み) に AWSAccessKeyId と Timestamp を加え、
+        /// 名前順に並べて署名した DESTINATION の完全な URL を返す。
         /// </summary>
         public string Sign(string query)
         {
@@ -42,7 +43,7 @@ namespace オークション
                 }
                 else
                 {
-                    param[pair.Substring(0, i)] = pair.Substring(i + 1);
+                    param[pair.Substring(0, i)] = HttpUtility.UrlDecode(pair.Substring(i + 1));
                 }
             }
             param["AWSAccessKeyId"] = akid;

@@ -94,6 +94,33 @@ namespace オークション.Tests
         }
 
         [Fact]
+        public void An_entry_whose_search_failed_is_searched_again_on_the_next_update()
+        {
+            UI.Run(() =>
+            {
+                Form1 f = UI.Start();
+                Settings.Instance.amazon_shop_f = true;
+                Hashtable_my entry = Entry(f, "カメラ");
+                // アマゾンの検索は最高価格を数として読むので、"5,000" では失敗する
+                UI.Get<TextBox>(f, "textBox3").Text = "5,000";
+                Update(f, entry);
+                UI.Get<TextBox>(f, "textBox3").Text = "5000";
+                Update(f, entry);
+                Assert.Contains("カメラ クリーニングキット", Titles(f));
+                Assert.Contains("カメラ ジャンク 部品取り", Titles(f));
+
+                // 数でない入札回数で更新が失敗しても、直せば次の更新で検索する
+                UI.Get<DataSet>(f, "dataSet1").Clear();
+                UI.Get<TextBox>(f, "textBox4").Text = "３";
+                Assert.ThrowsAny<System.Exception>(() => Update(f, entry));
+                UI.Get<TextBox>(f, "textBox4").Text = "3";
+                Update(f, entry);
+                Assert.Contains("カメラ クリーニングキット", Titles(f));
+                UI.Stop(f);
+            });
+        }
+
+        [Fact]
         public void Delete_timer_drops_ended_listings()
         {
             UI.Run(() =>

@@ -39,13 +39,14 @@ namespace オークション.Tests
             {
                 Form1 f = Start();
                 DataRow ended = Mark(f, "http://page.auctions.yahoo.co.jp/jp/auction/y1002", "y1002");
-                DataRow running = Mark(f, "http://www.bidders.co.jp/item/7001001", "7001001");
+                // ビッダーズの終了日には年が無い: 30日後の終了は、12月に見ても来年の日付になる
+                DataRow running = Mark(f, "http://www.bidders.co.jp/item/7001005", "7001005");
                 Assert.Equal("巡回中", running["状態名"]);
 
                 // Once a minute the rows are taken again from their site.
                 running["現在価格"] = 1;
                 for (int i = 0; i < 60; i++) Tick(f);
-                Assert.Equal(9800m, running["現在価格"]);
+                Assert.Equal(15000m, running["現在価格"]);
 
                 // Ten minutes or less left: the warning colour.
                 ended["終了時刻"] = DateTime.Now.AddMinutes(5);
@@ -61,7 +62,7 @@ namespace オークション.Tests
                 Assert.True((int)running["残り時間"] > 0);
 
                 UI.Get<Button>(f, "button5").PerformClick();
-                Assert.Equal(new[] { "7001001" }, UI.Get<DataSet>(f, "dataSet2").Tables[0].Select().Select(r => (string)r["商品ID"]));
+                Assert.Equal(new[] { "7001005" }, UI.Get<DataSet>(f, "dataSet2").Tables[0].Select().Select(r => (string)r["商品ID"]));
                 UI.Stop(f);
             });
         }
