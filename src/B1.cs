@@ -35,6 +35,11 @@ namespace オークション
         }
         private void button1_Click(object sender, EventArgs e)
         {
+            // Before the first page has loaded, Url is null and nothing is taken.
+            if (webBrowser1.Url == null)
+            {
+                return;
+            }
             // If site matches none of the four values, both elements stay null and are published
             // as null.
             String[] array = new String[2];

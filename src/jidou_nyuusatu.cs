@@ -29,6 +29,12 @@ namespace オークション
         /// presses the final submit.
         /// </summary>
         bool test_f = true;
+        /// <summary>
+        /// True once this flow has sent the login, or for a window started after a login. Reaching
+        /// the login again then means the ID or password was refused, and the flow stops with its
+        /// error message.
+        /// </summary>
+        bool login_f = false;
 
         public jidou_nyuusatu()
         {
@@ -177,7 +183,7 @@ namespace オークション
                             flg = true;
                         }
                     }
-                    if (flg)
+                    if (flg && !login_f)
                     {
                         kounyuu = "購入";
                         form1.InvokeMember("submit");
@@ -187,6 +193,7 @@ namespace オークション
                         // window.
                         jidou_nyuusatu kakunin = new jidou_nyuusatu();
                         kakunin.Show();
+                        kakunin.login_f = true;
                         kakunin.buy(site, g_url, kingaku, kosuu, test_f);
                         this.Hide();
                         // This window hides and closes after handing the bid to a fresh window,
@@ -212,13 +219,14 @@ namespace オークション
                             flg = true;
                         }
                     }
-                    if (ImputData != null && flg != false)
+                    if (ImputData != null && flg != false && !login_f)
                     {
                         kounyuu = "購入";
                         form1.InvokeMember("submit");
 
                         jidou_nyuusatu kakunin = new jidou_nyuusatu();
                         kakunin.Show();
+                        kakunin.login_f = true;
                         kakunin.buy(site, g_url, kingaku, kosuu, test_f);
                         this.Hide();
                         Close();
@@ -479,8 +487,8 @@ namespace オークション
             else if (kounyuu == "ログイン完了")
             {
                 kounyuu = "ログインチェック";
-                // After the sign-in submit completes, the item page is loaded again and rechecked,
-                // so sign-in is retried as long as "frmnavi" keeps appearing.
+                // After the sign-in submit completes, the item page is loaded again and rechecked;
+                // if "frmnavi" still appears, the sign-in was refused and the flow ends in an error.
                 webBrowser1.Navigate(g_url);
             }
             else if (kounyuu == "ログインチェック")
@@ -496,11 +504,21 @@ namespace オークション
                     // loaded, since no new navigation will raise DocumentCompleted for it.
                     webBrowser1_DocumentCompleted(sender, e);
                 }
+                else if (login_f)
+                {
+                    kounyuu = "エラー";
+                }
                 else
                 {
+                    login_f = true;
                     kounyuu = "ログイン開始";
                     webBrowser1.Navigate("https://login.yahoo.co.jp/config/login");
                 }
+            }
+            else if (kounyuu == "購入" && webBrowser1.Document.Forms["frmbb0"] == null)
+            {
+                // No bid form on the page, such as an ended auction.
+                kounyuu = "エラー";
             }
             else if (kounyuu == "購入")
             {

@@ -132,6 +132,19 @@ namespace オークション.Tests
                 }
                 comboBox4.SelectedIndex = 1;
                 Assert.Equal("", entry["ヤフー_カテゴリID"]);
+
+                // カテゴリをページから取る窓: ページが読まれる前に押しても、何も変えずに開いたまま
+                System.Exception err = null;
+                bool hiraita = false;
+                UI.OnForm<B1>(b =>
+                {
+                    try { UI.Get<Button>(b, "button1").PerformClick(); } catch (System.Exception x) { err = x; }
+                    hiraita = b.Visible;
+                    b.Close();
+                }, () => UI.Get<Button>(f, "button29").PerformClick());
+                Assert.Null(err);
+                Assert.True(hiraita);
+                Assert.Equal("", entry["ヤフー_カテゴリID"]);
                 UI.Stop(f);
             });
         }
