@@ -135,12 +135,9 @@ namespace オークション
 							// becomes "1500".
 							search_ret["現在価格"] = regCheck.Groups[5].Value.Replace("円","");
 							search_ret["商品URL"] = "http://www.bidders.co.jp/aff/YOUR_AFFILIATE_CODE/YOUR_AFFILIATE_ID/WS/pitem_GK" + regCheck.Groups[1].Value;
-							// EndDate has no year and no seconds. The current year is put in front
-							// and ":00" is added, turning "MM/dd HH:mm" into "yyyy/MM/dd
-							// HH:mm:00". A date half a year or more past is next year's (January
-							// seen in December).
-							DateTime henkou = DateTime.Parse(DateTime.Now.Year.ToString() + "/" + regCheck.Groups[6].Value + ":00");
-							if (henkou < DateTime.Now.AddMonths(-6)) henkou = henkou.AddYears(1);
+							// EndDate has no year and no seconds; bidders_syuuryou_jikoku gives it
+							// the year, so "MM/dd HH:mm" becomes "yyyy/MM/dd HH:mm:00".
+							DateTime henkou = bidders_syuuryou_jikoku(regCheck.Groups[6].Value);
 							search_ret["入札"] = regCheck.Groups[4].Value;
 							
 							try {

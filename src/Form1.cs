@@ -140,9 +140,7 @@ namespace オークション
                         {
                             DateTime 終了時刻;
                             string 終了時刻s;
-                            終了時刻 = DateTime.Parse((DateTime.Now.Year).ToString() + "/" + ma2.Groups[6].Value + ":00");
-                            //年が無いので、半年以上前になる日付は来年の終了 (12月に見る1月終了の商品)
-                            if (終了時刻 < DateTime.Now.AddMonths(-6)) 終了時刻 = 終了時刻.AddYears(1);
+                            終了時刻 = bidders_syuuryou_jikoku(ma2.Groups[6].Value);
                             if (DateTime.Now < 終了時刻)//-------------------------------------◆
                             {
 
@@ -363,6 +361,16 @@ namespace オークション
                 sed["カテゴリ名"] = ma1.Groups[2].Value;
             }
             return sed;
+        }
+
+        /// <summary>
+        /// ビッダーズの EndDate ("MM/dd HH:mm"、年と秒が無い) を今年の日時にします。半年以上前になる
+        /// 日付は来年の終了です (12月に見る1月終了の商品)
+        /// </summary>
+        internal static DateTime bidders_syuuryou_jikoku(string end_date)
+        {
+            DateTime owari = DateTime.Parse(DateTime.Now.Year.ToString() + "/" + end_date + ":00");
+            return owari < DateTime.Now.AddMonths(-6) ? owari.AddYears(1) : owari;
         }
 
         /// <summary>

@@ -78,9 +78,8 @@ namespace オークション
                 DateTime owari;
                 if (site == "ビッダーズ")
                 {
-                    // EndDate は年と秒が無い。半年以上前になる日付は来年の終了 (12月に見る1月終了の商品)
-                    owari = DateTime.Parse(DateTime.Now.Year.ToString() + "/" + ma.Groups[g[2]].Value + ":00");
-                    if (owari < DateTime.Now.AddMonths(-6)) owari = owari.AddYears(1);
+                    // EndDate は年と秒が無い
+                    owari = Form1.bidders_syuuryou_jikoku(ma.Groups[g[2]].Value);
                 }
                 else
                 {
