@@ -195,25 +195,25 @@ namespace オークション
                                 try
                                 {
                                     string[] sed1 =
-                                        (string[])Settings.Instance.syuppinsya_List[(object)(Data["サイト"] + ":" + Data["出品者"])];
+                                        (string[])Settings.Instance.syuppinsya_List[Data["サイト"] + ":" + Data["出品者"]];
                                     if (sed1[1] == null)
                                     {
-                                        Settings.Instance.syuppinsya_List[(object)(Data["サイト"] + ":" + Data["出品者"])] = new string[] { "", (string)Data["サイト"], (string)Data["出品者"], 出品者格納情報1, 出品者格納情報2, DateTime.Now.ToString(), "", "" };
+                                        Settings.Instance.syuppinsya_List[Data["サイト"] + ":" + Data["出品者"]] = new string[] { "", (string)Data["サイト"], (string)Data["出品者"], 出品者格納情報1, 出品者格納情報2, DateTime.Now.ToString(), "", "" };
                                         Data["評価"] = "";
                                     }
                                     else
                                     {
-                                        string[] temp_array1 = (string[])Settings.Instance.syuppinsya_List[(object)(Data["サイト"] + ":" + Data["出品者"])];
+                                        string[] temp_array1 = (string[])Settings.Instance.syuppinsya_List[Data["サイト"] + ":" + Data["出品者"]];
                                         Data["評価"] = temp_array1[0];
                                     }
                                 }
                                 catch (Exception)
                                 {
-                                    Settings.Instance.syuppinsya_List[(object)(Data["サイト"] + ":" + Data["出品者"])] =
+                                    Settings.Instance.syuppinsya_List[Data["サイト"] + ":" + Data["出品者"]] =
                                         new string[] { "", (string)Data["サイト"], (string)Data["出品者"], 出品者格納情報1, 出品者格納情報2, DateTime.Now.ToString(), "", "" };
                                     Data["評価"] = "";
                                 }
-                                saidai_data[(object)(site_mei + "_" + Data["商品ID"])] = Data;
+                                saidai_data[site_mei + "_" + Data["商品ID"]] = Data;
                             }
                         }
                     }
@@ -516,7 +516,7 @@ namespace オークション
                             Data["ヤフー_BidOrBuy"] = ma2.Groups[4].Value;
                             Data["オークション"] = false;
                             Data["評価"] = "";
-                            saidai_data[(object)(site_mei + "_" + Data["商品ID"])] = Data;
+                            saidai_data[site_mei + "_" + Data["商品ID"]] = Data;
                         }
                     }
                 }
@@ -524,7 +524,7 @@ namespace オークション
                 if (ma3.Success)
                 {
                     #region 最後のページだったら処理中断
-                    if (j == int.Parse(ma3.Groups[1].Value.ToString()))
+                    if (j == int.Parse(ma3.Groups[1].Value))
                     {
                         break;
                     }
@@ -661,12 +661,12 @@ namespace オークション
                         //オプション文字列
                         string option_moji = "";
 
-                        if (ma2.Groups[10].Value.ToString() == "1")
+                        if (ma2.Groups[10].Value == "1")
                         {
                             option_moji += "翌日配送 ";
                         }
 
-                        int zei1 = int.Parse(ma2.Groups[7].Value.ToString());
+                        int zei1 = int.Parse(ma2.Groups[7].Value);
                         switch (zei1)
                         {
                             case 0:
@@ -676,7 +676,7 @@ namespace オークション
                                 option_moji += "税別 ";
                                 break;
                         }
-                        int zei2 = int.Parse(ma2.Groups[8].Value.ToString());
+                        int zei2 = int.Parse(ma2.Groups[8].Value);
                         switch (zei2)
                         {
                             case 0:
@@ -686,7 +686,7 @@ namespace オークション
                                 option_moji += "送料別 ";
                                 break;
                         }
-                        int zei3 = int.Parse(ma2.Groups[9].Value.ToString());
+                        int zei3 = int.Parse(ma2.Groups[9].Value);
                         switch (zei3)
                         {
                             case 0:
@@ -699,7 +699,7 @@ namespace オークション
                         Data["ヤフー_Option"] = option_moji;
                         Data["評価合計"] = 10000;
                         Data["評価"] = "";
-                        saidai_data[(object)(site_mei + "_" + Data["商品ID"])] = Data;
+                        saidai_data[site_mei + "_" + Data["商品ID"]] = Data;
                     }
                 }
 
@@ -869,7 +869,7 @@ namespace オークション
                         option_moji += "ベストストア ";
                     }
                     Data["ヤフー_Option"] = option_moji;//誤記注意
-                    saidai_data[(object)(site_mei + "_" + Data["商品ID"])] = Data;
+                    saidai_data[site_mei + "_" + Data["商品ID"]] = Data;
                 }
                 Match ma2 =
                     Regex.Match(
@@ -1054,7 +1054,7 @@ namespace オークション
                         }
                     }
                     Data["キーワード"] = query_normal;
-                    saidai_data[(object)(site_mei + "_" + Data["商品ID"])] = Data;
+                    saidai_data[site_mei + "_" + Data["商品ID"]] = Data;
                 }
                 Match ma3 = Regex.Match(xml, "<totalPages>(.*?)</totalPages>");
                 if (!ma3.Success || j >= int.Parse(ma3.Groups[1].Value))

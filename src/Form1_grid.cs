@@ -34,7 +34,7 @@ namespace オークション
 					wReq = WebRequest.Create("http://auctions.yahooapis.jp/AuctionWebService/V2/auctionItem?appid=" + c_yahoo_kaihatu_id + "&auctionID=" + syouhin_id);
 					wRes = wReq.GetResponse();
 					ResponseStream = wRes.GetResponseStream();
-					if ((ResponseStream != null)) {
+					if (ResponseStream != null) {
 						sr = new StreamReader(ResponseStream, Encoding.UTF8);
 						String xml = sr.ReadToEnd();
 						ResponseStream.Close();
@@ -78,7 +78,7 @@ namespace オークション
 					WebRequest Request = WebRequest.Create(url);
 					WebResponse Response = Request.GetResponse();
 					Stream ResponseStream = Response.GetResponseStream();
-					if ((ResponseStream != null)) {
+					if (ResponseStream != null) {
 						StreamReader sr = new StreamReader(ResponseStream, Encoding.UTF8);
 						String xml = sr.ReadToEnd();
 						ResponseStream.Close();
@@ -121,7 +121,7 @@ namespace オークション
 					wReq = WebRequest.Create("http://xml.bidders.co.jp/bep/xml?&tf=xml_lite&exhibit_id=" + syouhin_id);
 					wRes = wReq.GetResponse();
 					ResponseStream = wRes.GetResponseStream();
-					if ((ResponseStream != null)) {
+					if (ResponseStream != null) {
 						sr = new StreamReader(ResponseStream, Encoding.UTF8);
 						String xml = sr.ReadToEnd();
 						ResponseStream.Close();

@@ -642,7 +642,7 @@ namespace オークション
             Match my = Regex.Match(html, "{\"result\":{\"value\":([.0-9]+),");
             if (my.Success)
             {
-                Settings.Instance.jpy_to_usd = double.Parse(my.Groups[1].Value.ToString());
+                Settings.Instance.jpy_to_usd = double.Parse(my.Groups[1].Value);
             }
             else
             {
@@ -675,7 +675,7 @@ namespace オークション
             Match my2 = Regex.Match(html, "{\"result\":{\"value\":([.0-9]+),");
             if (my2.Success)
             {
-                Settings.Instance.usd_to_jpy = double.Parse(my2.Groups[1].Value.ToString());
+                Settings.Instance.usd_to_jpy = double.Parse(my2.Groups[1].Value);
             }
             else
             {
@@ -721,7 +721,7 @@ namespace オークション
                 Match my = Regex.Match(html, "\"translatedText\":\"(.*?)\",\"detectedSourceLanguage\":\"");
                 if (my.Success)
                 {
-                    moji_retu = my.Groups[1].Value.ToString();
+                    moji_retu = my.Groups[1].Value;
                 }
                 else
                 {

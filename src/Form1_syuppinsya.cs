@@ -74,7 +74,7 @@ namespace オークション
                             now_stop_flag = false;          //制御変数
 
                             if (now_stop_flag == false) {
-                                string comment_text = match2.Groups[1].Value.ToString();
+                                string comment_text = match2.Groups[1].Value;
 
                                 // 行全体
                                 Match match2_row = Regex.Match(comment_text, "<b>評価：</b>.*?<b>(.*?)</b>.*?<small><b>評価者：</b>.*?<A href=.*?>(.*?)</A>.*?<A HREF=.*?>(.*?)</A>.*?</small>.*?<!--COMMENT-->.*?<table.*?>(.*?)</table>");
@@ -95,7 +95,7 @@ namespace オークション
 
                             if (now_stop_flag == false) {
                                 // 行全体
-                                Match match2_row = Regex.Match(match2.Groups[1].Value.ToString(), "<b>評価：</b>.*?<b>(.*?)</b>.*?<small><b>評価者：</b>.*?<A href=.*?>(.*?)</A>.*?<A HREF=.*?>(.*?)</A>.*?</small>.*?<!--NOT DISPLAY COMMENT-->.*?<small>(.*?)</small>");
+                                Match match2_row = Regex.Match(match2.Groups[1].Value, "<b>評価：</b>.*?<b>(.*?)</b>.*?<small><b>評価者：</b>.*?<A href=.*?>(.*?)</A>.*?<A HREF=.*?>(.*?)</A>.*?</small>.*?<!--NOT DISPLAY COMMENT-->.*?<small>(.*?)</small>");
                                 if (match2_row.Success) {
                                     String textMessage = match2_row.Groups[4].Value;
                                     textMessage = System.Text.RegularExpressions.Regex.Replace(textMessage, "<([^>]|\n)*>", "");
@@ -108,7 +108,7 @@ namespace オークション
 
                             if (now_stop_flag == false) {
                                 // 行全体
-                                Match match2_row = Regex.Match(match2.Groups[1].Value.ToString(), "<b>評価：</b>.*?<b>(.*?)</b>.*?<small><b>評価者：</b>.*?auction_master.*?</small>.*?<!--COMMENT-->.*?<table.*?>(.*?)</table>");
+                                Match match2_row = Regex.Match(match2.Groups[1].Value, "<b>評価：</b>.*?<b>(.*?)</b>.*?<small><b>評価者：</b>.*?auction_master.*?</small>.*?<!--COMMENT-->.*?<table.*?>(.*?)</table>");
                                 if (match2_row.Success) {
                                     String textMessage = match2_row.Groups[2].Value;
                                     textMessage = System.Text.RegularExpressions.Regex.Replace(textMessage, "<([^>]|\n)*>", "");
@@ -234,7 +234,7 @@ namespace オークション
             else if (site == "ビッダーズ") {
                 try {
                     // リクエスト先のURI
-                    WebRequest req = WebRequest.Create("http://www.bidders.co.jp/eval/user/" + syuppinsya_id.ToString());
+                    WebRequest req = WebRequest.Create("http://www.bidders.co.jp/eval/user/" + syuppinsya_id);
 
                     // サーバーからの応答を受信するためのWebResponseを取得
                     WebResponse res = req.GetResponse();
@@ -333,13 +333,13 @@ namespace オークション
                                 if (i == 0) {
                                     try {
                                         dr[i]["評価"] = tmp[0];
-                                        dr[i]["評価合計"] = int.Parse(kake_ret[1].ToString());
+                                        dr[i]["評価合計"] = int.Parse(kake_ret[1]);
                                     }
                                     catch (Exception ex) { }
                                 }
                                 else {
                                     dr[i]["評価"] = tmp[0];
-                                    dr[i]["評価合計"] = int.Parse(kake_ret[1].ToString());
+                                    dr[i]["評価合計"] = int.Parse(kake_ret[1]);
                                 }
                             }
                         }

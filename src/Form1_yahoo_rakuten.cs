@@ -399,7 +399,7 @@ public partial class Form1 : System.Windows.Forms.Form {
 
 					// blowFlag, shopStatusFlag, taxFlag, postageFlag and creditCardFlag are parsed
 					// with int.Parse and must be integers; values with no case add nothing.
-					int flat = int.Parse(mc_Item.Groups[7].Value.ToString());
+					int flat = int.Parse(mc_Item.Groups[7].Value);
 					switch (flat) {
 						case 0:
 							bidorbuy = bidorbuy + "";
@@ -417,7 +417,7 @@ public partial class Form1 : System.Windows.Forms.Form {
 					//オプション
 					string option = "";
 					string check2 = "個人";
-					int item_type = int.Parse(mc_Item.Groups[15].Value.ToString());
+					int item_type = int.Parse(mc_Item.Groups[15].Value);
 					switch (item_type) {
 						case 1:
 							option = option + "個人 ";
@@ -432,7 +432,7 @@ public partial class Form1 : System.Windows.Forms.Form {
 							check2 = "楽オク事業者";
 							break;
 					}
-					flat = int.Parse(mc_Item.Groups[9].Value.ToString());
+					flat = int.Parse(mc_Item.Groups[9].Value);
 					switch (flat) {
 						case 0:
 							option = option + "税込 ";
@@ -447,7 +447,7 @@ public partial class Form1 : System.Windows.Forms.Form {
 							option = option + "非課税 ";
 							break;
 					}
-					flat = int.Parse(mc_Item.Groups[10].Value.ToString());
+					flat = int.Parse(mc_Item.Groups[10].Value);
 					switch (flat) {
 						case 0:
 							option = option + "送料込 ";
@@ -456,7 +456,7 @@ public partial class Form1 : System.Windows.Forms.Form {
 							option = option + "送料別 ";
 							break;
 					}
-					flat = int.Parse(mc_Item.Groups[11].Value.ToString());
+					flat = int.Parse(mc_Item.Groups[11].Value);
 					switch (flat) {
 						case 0:
 							option = option + "クレカ不可 ";
@@ -522,7 +522,7 @@ public partial class Form1 : System.Windows.Forms.Form {
 		//各サイトの検索を統合する関数
 		public void get_all_oku(Hashtable_my Search_Data, ref List<Hashtable> sintyaku) {
 			//lockをチェックして、よければlockしスレッドをたてる
-			if (!(bool)(Search_Data["lock"])) {
+			if (!(bool)Search_Data["lock"]) {
 				Search_Data["lock"] = true;
         Search_Data["ToString"] = View_search_tostring(Search_Data);
 

@@ -200,7 +200,7 @@ namespace オークション
                         // one that matches wins.
                         for (; ma.Success; ma = ma.NextMatch())
 						{
-                            Match ma2 = Regex.Match(ma.Groups[1].Value.ToString(), "<b>評価：</b>.*?<b>(.*?)</b>.*?<small><b>評価者：</b>.*?<A href=.*?>(.*?)</A>.*?<A HREF=.*?>(.*?)</A>.*?</small>.*?<!--COMMENT-->.*?<table.*?>(.*?)</table>");
+                            Match ma2 = Regex.Match(ma.Groups[1].Value, "<b>評価：</b>.*?<b>(.*?)</b>.*?<small><b>評価者：</b>.*?<A href=.*?>(.*?)</A>.*?<A HREF=.*?>(.*?)</A>.*?</small>.*?<!--COMMENT-->.*?<table.*?>(.*?)</table>");
                             if (ma2.Success)
                             {
                                 string com = ma2.Groups[4].Value;
@@ -212,7 +212,7 @@ namespace オークション
                                 result2[2] = result2[2] + ma2.Groups[2].Value + "\t" + ma2.Groups[2].Value + "(" + ma2.Groups[3].Value + "):" + ma2.Groups[1].Value + "\r" + com + "\n";
                                 continue;
                             }
-                            ma2 = Regex.Match(ma.Groups[1].Value.ToString(), "<b>評価：</b>.*?<b>(.*?)</b>.*?<small><b>評価者：</b>.*?<A href=.*?>(.*?)</A>.*?<A HREF=.*?>(.*?)</A>.*?</small>.*?<!--NOT DISPLAY COMMENT-->.*?<small>(.*?)</small>");
+                            ma2 = Regex.Match(ma.Groups[1].Value, "<b>評価：</b>.*?<b>(.*?)</b>.*?<small><b>評価者：</b>.*?<A href=.*?>(.*?)</A>.*?<A HREF=.*?>(.*?)</A>.*?</small>.*?<!--NOT DISPLAY COMMENT-->.*?<small>(.*?)</small>");
                             if (ma2.Success)
                             {
                                 string com = ma2.Groups[4].Value;
@@ -222,7 +222,7 @@ namespace オークション
                                 result2[2] = result2[2] + ma2.Groups[2].Value + "\t" + ma2.Groups[2].Value + "(" + ma2.Groups[3].Value + "):" + ma2.Groups[1].Value + "\r" + com + "\n";
                                 continue;
                             }
-                            ma2 = Regex.Match(ma.Groups[1].Value.ToString(), "<b>評価：</b>.*?<b>(.*?)</b>.*?<small><b>評価者：</b>.*?auction_master.*?</small>.*?<!--COMMENT-->.*?<table.*?>(.*?)</table>");
+                            ma2 = Regex.Match(ma.Groups[1].Value, "<b>評価：</b>.*?<b>(.*?)</b>.*?<small><b>評価者：</b>.*?auction_master.*?</small>.*?<!--COMMENT-->.*?<table.*?>(.*?)</table>");
                             if (ma2.Success)
                             {
                                 string com = ma2.Groups[2].Value;
@@ -291,7 +291,7 @@ namespace オークション
                             {
                                 // namae is overwritten only when the name heading matches;
                                 // otherwise the caller keeps the id.
-                                namae = ma.Groups[1].Value.ToString();
+                                namae = ma.Groups[1].Value;
                             }
 
                             // All spaces are removed before the comment pattern, which is why its
@@ -328,7 +328,7 @@ namespace オークション
 
                 try
                 {
-                    System.Net.WebRequest webreq = System.Net.WebRequest.Create("http://www.bidders.co.jp/eval/user/" + syuppinsya_id.ToString());
+                    System.Net.WebRequest webreq = System.Net.WebRequest.Create("http://www.bidders.co.jp/eval/user/" + syuppinsya_id);
                     System.Net.WebResponse objResponse = webreq.GetResponse();
 
                     System.IO.Stream objStream = objResponse.GetResponseStream();
