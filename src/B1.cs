@@ -29,9 +29,9 @@ namespace オークション
             webBrowser1.Navigate(url);
         }
 
-        public void set_message(string url)
+        public void set_message(string naiyou)
         {
-            message.Text = url;
+            message.Text = naiyou;
         }
         private void button1_Click(object sender, EventArgs e)
         {
@@ -45,7 +45,7 @@ namespace オークション
             String[] array = new String[2];
             if (site == "ヤフー")
             {
-                array = get_yahoo_kategor(webBrowser1.Url.ToString());
+                array = get_yahoo_kategori(webBrowser1.Url.ToString());
             }
             if (site == "楽天")
             {
@@ -87,22 +87,21 @@ namespace オークション
             String[] ret = new String[2];
             try
             {
-                string Html = url;
-                string test = "";
-                string jissen_id = "";
-                Match SpeMatch = Regex.Match(Html,"shop.ebay.com/(.*?)/([0-9]+)");
+                string kategori_mei = "";
+                string kategori_id = "";
+                Match SpeMatch = Regex.Match(url,"shop.ebay.com/(.*?)/([0-9]+)");
                 if (SpeMatch.Success)
                 {
-                    jissen_id = SpeMatch.Groups[2].Value;
-                    test = SpeMatch.Groups[1].Value;
+                    kategori_id = SpeMatch.Groups[2].Value;
+                    kategori_mei = SpeMatch.Groups[1].Value;
                 }
                 else
                 {
-                    jissen_id = "";
-                    test = "";
+                    kategori_id = "";
+                    kategori_mei = "";
                 }
-                ret[0] = test;
-                ret[1] = jissen_id;
+                ret[0] = kategori_mei;
+                ret[1] = kategori_id;
             }
             catch (Exception e)
             {
@@ -122,9 +121,8 @@ namespace オークション
             String[] ret = new String[2];
             try
             {
-                string Html = url;
-                string test = "";
-                string jissen_id = "";
+                string kategori_mei = "";
+                string kategori_id = "";
                 string sub_id = "";
                 string name;
                 bool flag = false;
@@ -132,7 +130,7 @@ namespace オークション
                 // is tried only after the /categ/ and /list1/ forms have failed.
                 if (flag == false)
                 {
-                    Match SpeMatch = Regex.Match(Html, "/categ/([0-9]+)");
+                    Match SpeMatch = Regex.Match(url, "/categ/([0-9]+)");
                     if (SpeMatch.Success)
                     {
                         sub_id = SpeMatch.Groups[1].Value;
@@ -141,7 +139,7 @@ namespace オークション
                 }
                 if (flag == false)
                 {
-                    Match SpeMatch = Regex.Match(Html, "/list1/([0-9]+)");
+                    Match SpeMatch = Regex.Match(url, "/list1/([0-9]+)");
                     if (SpeMatch.Success)
                     {
                         sub_id = SpeMatch.Groups[1].Value;
@@ -152,7 +150,7 @@ namespace オークション
                 {
                     // This needs the digits at the very end of the address, so any query string or
                     // trailing slash defeats it.
-                    Match SpeMatch = Regex.Match(Html, "/([0-9]+)$");
+                    Match SpeMatch = Regex.Match(url, "/([0-9]+)$");
                     if (SpeMatch.Success)
                     {
                         sub_id = SpeMatch.Groups[1].Value;
@@ -161,7 +159,7 @@ namespace オークション
                 }
                 if (flag == false)
                 {
-                    Match SpeMatch = Regex.Match(Html, "&categ_id=([0-9]+)");
+                    Match SpeMatch = Regex.Match(url, "&categ_id=([0-9]+)");
                     if (SpeMatch.Success)
                     {
                         sub_id = SpeMatch.Groups[1].Value;
@@ -193,13 +191,13 @@ namespace オークション
                             if (SpeMatch2.Success)
                             {
                                 name = SpeMatch2.Groups[2].Value;
-                                test = name;
-                                jissen_id = sub_id;
+                                kategori_mei = name;
+                                kategori_id = sub_id;
                                             }
                             else
                             {
-                                test = "";
-                                jissen_id = "";
+                                kategori_mei = "";
+                                kategori_id = "";
                             }
                         }
                         res.Close();
@@ -207,18 +205,18 @@ namespace オークション
                     }
                     catch (Exception e)
                     {
-                        test = "";
-                        jissen_id = "";
+                        kategori_mei = "";
+                        kategori_id = "";
                     }
                 }
                 else
                 {
-                    test = "";
-                    jissen_id = "";
+                    kategori_mei = "";
+                    kategori_id = "";
                 }
 
-                ret[0] = test;
-                ret[1] = jissen_id;
+                ret[0] = kategori_mei;
+                ret[1] = kategori_id;
             }
             catch (Exception e)
             {
@@ -232,14 +230,14 @@ namespace オークション
     /// <summary>
     /// Returns {name, id}, both parsed from the address with no network call.
     /// </summary>
-    public string[] get_yahoo_kategor(string url1)
+    public string[] get_yahoo_kategori(string url1)
         {
             String[] ret = new String[2];
            
             try
             {
-                string test = "";
-                string jissen_id = "";
+                string kategori_mei = "";
+                string kategori_id = "";
                 
                 // This reads the browser's current address, not the url1 argument, so the result
                 // always reflects the page shown.
@@ -249,30 +247,30 @@ namespace オークション
                 url = url.Split(new char[]{'?'})[0];
                 url = url.Replace("-category.html", "");
                 url = url.Replace("-category-leaf.html", "");
-                string Kategory_id = url.Substring(url.LastIndexOf("/") + 1);
+                string sub_id = url.Substring(url.LastIndexOf("/") + 1);
                 // Replace removes every occurrence of "/" plus the ID, not only the last one.
-                url = url.Replace("/"+Kategory_id, "");
+                url = url.Replace("/"+sub_id, "");
                 url = url.Substring(url.LastIndexOf("/") + 1);
                 url = HttpUtility.UrlDecode(url);
 
 
                 // Only an all-digit last segment counts as a category. Any other page yields the
                 // fixed placeholder name and an empty ID.
-                Match SpeMatch1 = Regex.Match(Kategory_id, "^([0-9]+)$");
+                Match SpeMatch1 = Regex.Match(sub_id, "^([0-9]+)$");
                 if (SpeMatch1.Success)
                 {
-                    test = url;
-                    jissen_id = Kategory_id;
+                    kategori_mei = url;
+                    kategori_id = sub_id;
                     
                 }
                 else
                 {
-                    test = "取得不能";
-                    jissen_id ="";
+                    kategori_mei = "取得不能";
+                    kategori_id ="";
                 }
 
-                ret[0] = test;
-                ret[1] = jissen_id;
+                ret[0] = kategori_mei;
+                ret[1] = kategori_id;
             }
             catch (Exception e)
             {
@@ -293,9 +291,8 @@ namespace オークション
             String[] ret = new String[2];
             try
             {
-                string Html = url1;
-                string test = "";
-                string jissen_id = "";
+                string kategori_mei = "";
+                string kategori_id = "";
                 string sub_id="";
                 string name;
                 bool flag = false;
@@ -303,7 +300,7 @@ namespace オークション
                 {
                     // The surrounding "&" delimiters are required, so a tz or g parameter that
                     // comes first or last in the query is not matched.
-                    Match SpeMatch = Regex.Match(Html, "&tz=([0-9]+)&");
+                    Match SpeMatch = Regex.Match(url1, "&tz=([0-9]+)&");
                     if (SpeMatch.Success)
                     {
                         sub_id = SpeMatch.Groups[1].Value;
@@ -312,7 +309,7 @@ namespace オークション
                 }
                 if (flag == false)
                 {
-                    Match SpeMatch = Regex.Match(Html, "&g=([0-9]+)&");
+                    Match SpeMatch = Regex.Match(url1, "&g=([0-9]+)&");
                     if (SpeMatch.Success)
                     {
                         sub_id = SpeMatch.Groups[1].Value;
@@ -322,7 +319,7 @@ namespace オークション
                 if (flag == false)
                 {
                     // In this path form the second number, after "tz", is taken as the genre ID.
-                    Match SpeMatch = Regex.Match(Html, "/s([0-9]+)tz([0-9]+)");
+                    Match SpeMatch = Regex.Match(url1, "/s([0-9]+)tz([0-9]+)");
                     if (SpeMatch.Success)
                     {
                         sub_id = SpeMatch.Groups[2].Value;
@@ -352,13 +349,13 @@ namespace オークション
                             {
                                 sub_id = SpeMatch2.Groups[1].Value;
                                 name = SpeMatch2.Groups[2].Value;
-                                test = name;
-                                jissen_id = sub_id;
+                                kategori_mei = name;
+                                kategori_id = sub_id;
                             }
                             else
                             {
-                                test = "取得不能";
-                                jissen_id = "";
+                                kategori_mei = "取得不能";
+                                kategori_id = "";
                             }
                         }
                         res.Close();
@@ -366,17 +363,17 @@ namespace オークション
                     }
                     catch (Exception e)
                     {
-                        test = "取得不能";
-                        jissen_id = "";
+                        kategori_mei = "取得不能";
+                        kategori_id = "";
                     }
                 }
                 else
                 {
-                    test = "取得不能";
-                    jissen_id ="";
+                    kategori_mei = "取得不能";
+                    kategori_id ="";
                 }                
-                ret[0] = test;
-                ret[1] = jissen_id;
+                ret[0] = kategori_mei;
+                ret[1] = kategori_id;
             }
             catch (Exception e)
             {
@@ -452,7 +449,7 @@ namespace オークション
             {
                 if (site == "ヤフー")
                 {
-                    ret = get_yahoo_kategor(webBrowser1.Url.ToString());
+                    ret = get_yahoo_kategori(webBrowser1.Url.ToString());
                 }
 
                 if (site == "ビッダーズ")

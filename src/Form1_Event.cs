@@ -43,39 +43,39 @@ namespace オークション
             {
                 // The selected item must be a Hashtable with every eBay_ key present. A missing
                 // key gives null, and unboxing null to int or bool throws.
-                System.Collections.Hashtable hashtable1 = (System.Collections.Hashtable)listBox1.SelectedItem;
+                System.Collections.Hashtable item = (System.Collections.Hashtable)listBox1.SelectedItem;
 
-                eBay a2 = new eBay();
+                eBay ebay_inst = new eBay();
 
-                a2.kategori.Text = (string)hashtable1["eBay_カテゴリ名"];
-                a2.kategori_id.Text = (string)hashtable1["eBay_カテゴリID"];
-                a2.syouhinnojyoutai.SelectedIndex = (int)hashtable1["eBay_商品の状態"];
-                a2.hyouka_kagen.Text = (string)hashtable1["eBay_評価の下限"];
-                a2.hyouka_jyougen.Text = (string)hashtable1["eBay_評価の上限"];
-                a2.checkBox1.Checked = (bool)hashtable1["eBay_チャリティ"];
-                a2.checkBox2.Checked = (bool)hashtable1["eBay_注目商品のみ"];
-                a2.checkBox3.Checked = (bool)hashtable1["eBay_送料無料のみ"];
-                a2.checkBox4.Checked = (bool)hashtable1["eBay_World of Goodのみ"];
-                a2.checkBox5.Checked = (bool)hashtable1["eBay_即決のみ"];
+                ebay_inst.kategori.Text = (string)item["eBay_カテゴリ名"];
+                ebay_inst.kategori_id.Text = (string)item["eBay_カテゴリID"];
+                ebay_inst.syouhinnojyoutai.SelectedIndex = (int)item["eBay_商品の状態"];
+                ebay_inst.hyouka_kagen.Text = (string)item["eBay_評価の下限"];
+                ebay_inst.hyouka_jyougen.Text = (string)item["eBay_評価の上限"];
+                ebay_inst.checkBox1.Checked = (bool)item["eBay_チャリティ"];
+                ebay_inst.checkBox2.Checked = (bool)item["eBay_注目商品のみ"];
+                ebay_inst.checkBox3.Checked = (bool)item["eBay_送料無料のみ"];
+                ebay_inst.checkBox4.Checked = (bool)item["eBay_World of Goodのみ"];
+                ebay_inst.checkBox5.Checked = (bool)item["eBay_即決のみ"];
 
                 // The values are read back once ShowDialog returns, however the dialog was closed,
                 // and then the whole list is saved.
-                a2.ShowDialog();
+                ebay_inst.ShowDialog();
 
-                hashtable1["eBay_カテゴリ名"] = a2.kategori.Text;
-                hashtable1["eBay_カテゴリID"] = a2.kategori_id.Text;
-                hashtable1["eBay_商品の状態"] = a2.syouhinnojyoutai.SelectedIndex;
-                hashtable1["eBay_評価の下限"] = a2.hyouka_kagen.Text;
-                hashtable1["eBay_評価の上限"] = a2.hyouka_jyougen.Text;
-                hashtable1["eBay_チャリティ"] = a2.checkBox1.Checked;
-                hashtable1["eBay_注目商品のみ"] = a2.checkBox2.Checked;
-                hashtable1["eBay_送料無料のみ"] = a2.checkBox3.Checked;
-                hashtable1["eBay_World of Goodのみ"] = a2.checkBox4.Checked;
-                hashtable1["eBay_即決のみ"] = a2.checkBox5.Checked;
+                item["eBay_カテゴリ名"] = ebay_inst.kategori.Text;
+                item["eBay_カテゴリID"] = ebay_inst.kategori_id.Text;
+                item["eBay_商品の状態"] = ebay_inst.syouhinnojyoutai.SelectedIndex;
+                item["eBay_評価の下限"] = ebay_inst.hyouka_kagen.Text;
+                item["eBay_評価の上限"] = ebay_inst.hyouka_jyougen.Text;
+                item["eBay_チャリティ"] = ebay_inst.checkBox1.Checked;
+                item["eBay_注目商品のみ"] = ebay_inst.checkBox2.Checked;
+                item["eBay_送料無料のみ"] = ebay_inst.checkBox3.Checked;
+                item["eBay_World of Goodのみ"] = ebay_inst.checkBox4.Checked;
+                item["eBay_即決のみ"] = ebay_inst.checkBox5.Checked;
 
                 // A form shown with ShowDialog is hidden, not disposed, when it closes. That is
                 // why its controls can still be read above and why it is disposed by hand here.
-                a2.Dispose();
+                ebay_inst.Dispose();
 
                 search_list_hozon();
             }

@@ -303,24 +303,24 @@ namespace オークション
 
         private void syuppinsya_kousin_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            String[] kake_ret;
+            String[] kekka;
             String[] tmp;
             DataRow[] dr;
             int i;
             // Only the string[] values are changed in place, never the dictionary itself, so
             // iterating Keys stays valid.
-            foreach (String sEnKey in Settings.Instance.syuppinsya_List.Keys) {
+            foreach (String key in Settings.Instance.syuppinsya_List.Keys) {
                 try {
-                    tmp = (string[])Settings.Instance.syuppinsya_List[sEnKey];
+                    tmp = (string[])Settings.Instance.syuppinsya_List[key];
                     // A seller is looked up again when it has never been rated (tmp[0] empty) or
                     // when the date in tmp[5] is 30 or more days old.
                     if (tmp[0] == "" || DateTime.Parse(tmp[5]).AddDays(30) <= DateTime.Now) {
                         // tmp[3] is passed by ref into the array stored in the settings list, so a
                         // resolved seller number is written back there and kept for later passes.
-                        kake_ret = get_syuppinsya_hyouka(tmp[1], tmp[2], ref tmp[3], tmp[4]);
-                        tmp[0] = kake_ret[0];
-                        tmp[6] = kake_ret[2];
-                        tmp[7] = kake_ret[3];
+                        kekka = get_syuppinsya_hyouka(tmp[1], tmp[2], ref tmp[3], tmp[4]);
+                        tmp[0] = kekka[0];
+                        tmp[6] = kekka[2];
+                        tmp[7] = kekka[3];
                         try {
                             DataColumn col1 = this.dataSet1.Tables[0].Columns["サイト"];
                             DataColumn col1_2 = this.dataSet1.Tables[0].Columns["出品者"];
@@ -333,13 +333,13 @@ namespace オークション
                                 if (i == 0) {
                                     try {
                                         dr[i]["評価"] = tmp[0];
-                                        dr[i]["評価合計"] = int.Parse(kake_ret[1]);
+                                        dr[i]["評価合計"] = int.Parse(kekka[1]);
                                     }
                                     catch (Exception ex) { }
                                 }
                                 else {
                                     dr[i]["評価"] = tmp[0];
-                                    dr[i]["評価合計"] = int.Parse(kake_ret[1]);
+                                    dr[i]["評価合計"] = int.Parse(kekka[1]);
                                 }
                             }
                         }

@@ -22,7 +22,7 @@ public partial class Form1 : System.Windows.Forms.Form {
 		public Hashtable get_yahoo_oku(Hashtable_my Search_data) {
 			Hashtable itemDataHash = new Hashtable();
 			string search_str = (string)Search_data["キーワード"];
-			const string item_name = "ヤフー";
+			const string site_mei = "ヤフー";
 			const int page_count = 2;
 			//発生エラーが多かった場合の検索停止数
 			const int err_count = 5;
@@ -108,22 +108,22 @@ public partial class Form1 : System.Windows.Forms.Form {
 				Match mc_Item = Regex.Match(work_xml, "<Item>(.*?)</Item>");
 				while (mc_Item.Success) {
 					//Itemデータから切り出し
-					Match mc_badu = Regex.Match(mc_Item.Groups[1].Value, "<AuctionID>(.*?)</AuctionID>.*?<Title>(.*?)</Title>.*?<Seller>.*?<Id>(.*?)</Id>.*?</Seller>.*?<AuctionItemUrl>(.*?)</AuctionItemUrl>.*?<Image .*?>(.*?)</Image>.*?<CurrentPrice>(.*?)</CurrentPrice>.*?<Bids>(.*?)</Bids>.*?<EndTime>(.*?)</EndTime>.*?(<BidOrBuy>(.*?)</BidOrBuy>)?.*?<IsReserved>(.*?)</IsReserved>.*?<Option>.*?(<NewIcon>.*?</NewIcon>)?.*?(<StoreIcon>.*?</StoreIcon>)?.*?(<CheckIcon>.*?</CheckIcon>)?.*?(<PublicIcon>.*?</PublicIcon>)?.*?(<FeaturedIcon>.*?</FeaturedIcon>)?.*?(<FreeShippingIcon>.*?</FreeShippingIcon>)?.*?(<EscrowIcon>.*?</EscrowIcon>)?.*?(<NewItemIcon>.*?</NewItemIcon>)?.*?(<YBankIcon>.*?</YBankIcon>)?.*?(<WrappingIcon>.*?</WrappingIcon>)?.*?(<BuynowIcon>.*?</BuynowIcon>)?.*?(<EasyPaymentIcon>.*?</EasyPaymentIcon>)?.*?</Option>");
+					Match mc_syouhin = Regex.Match(mc_Item.Groups[1].Value, "<AuctionID>(.*?)</AuctionID>.*?<Title>(.*?)</Title>.*?<Seller>.*?<Id>(.*?)</Id>.*?</Seller>.*?<AuctionItemUrl>(.*?)</AuctionItemUrl>.*?<Image .*?>(.*?)</Image>.*?<CurrentPrice>(.*?)</CurrentPrice>.*?<Bids>(.*?)</Bids>.*?<EndTime>(.*?)</EndTime>.*?(<BidOrBuy>(.*?)</BidOrBuy>)?.*?<IsReserved>(.*?)</IsReserved>.*?<Option>.*?(<NewIcon>.*?</NewIcon>)?.*?(<StoreIcon>.*?</StoreIcon>)?.*?(<CheckIcon>.*?</CheckIcon>)?.*?(<PublicIcon>.*?</PublicIcon>)?.*?(<FeaturedIcon>.*?</FeaturedIcon>)?.*?(<FreeShippingIcon>.*?</FreeShippingIcon>)?.*?(<EscrowIcon>.*?</EscrowIcon>)?.*?(<NewItemIcon>.*?</NewItemIcon>)?.*?(<YBankIcon>.*?</YBankIcon>)?.*?(<WrappingIcon>.*?</WrappingIcon>)?.*?(<BuynowIcon>.*?</BuynowIcon>)?.*?(<EasyPaymentIcon>.*?</EasyPaymentIcon>)?.*?</Option>");
 					//複数マッチ対応
-					while (mc_badu.Success) {
+					while (mc_syouhin.Success) {
 						//終了オークションいらない OR reservedPriceがまだ
-						if (!(mc_badu.Groups[11].Value == "false"
-							&& DateTime.Now < DateTime.Parse(mc_badu.Groups[8].Value))) {
-							mc_badu = mc_badu.NextMatch();
+						if (!(mc_syouhin.Groups[11].Value == "false"
+							&& DateTime.Now < DateTime.Parse(mc_syouhin.Groups[8].Value))) {
+							mc_syouhin = mc_syouhin.NextMatch();
 							continue;
 						}
 						Hashtable Data = new Hashtable();
 						Data["更新時刻"] = DateTime.Now;
-						Data["サイト"] = item_name;
-						Data["商品ID"] = mc_badu.Groups[1].Value;
-						Data["商品URL"] = "http://atq.ck.valuecommerce.com/servlet/atq/referral?sid=YOUR_SID&pid=YOUR_PID&vcptn=" + "YOUR_VCPTN" + "&vc_url=" + System.Web.HttpUtility.UrlEncode(mc_badu.Groups[4].Value);
-						Data["商品名"] = mc_badu.Groups[2].Value;
-						Data["出品者"] = mc_badu.Groups[3].Value;
+						Data["サイト"] = site_mei;
+						Data["商品ID"] = mc_syouhin.Groups[1].Value;
+						Data["商品URL"] = "http://atq.ck.valuecommerce.com/servlet/atq/referral?sid=YOUR_SID&pid=YOUR_PID&vcptn=" + "YOUR_VCPTN" + "&vc_url=" + System.Web.HttpUtility.UrlEncode(mc_syouhin.Groups[4].Value);
+						Data["商品名"] = mc_syouhin.Groups[2].Value;
+						Data["出品者"] = mc_syouhin.Groups[3].Value;
 						Data["オークション"] = true;
 
 						var col1 = dataSet1.Tables[0].Columns["商品ID"];
@@ -140,7 +140,7 @@ public partial class Form1 : System.Windows.Forms.Form {
 						}
 						else {
 							//WebClientを使って、画像をダウンロードする
-							string url3 = mc_badu.Groups[5].Value;
+							string url3 = mc_syouhin.Groups[5].Value;
 							if (url3 != "") {
 								try {
 									WebClient gazouc = new WebClient();
@@ -156,19 +156,19 @@ public partial class Form1 : System.Windows.Forms.Form {
 						}
 
 						//現在価格
-						string[] price = mc_badu.Groups[6].Value.Split('.');
+						string[] price = mc_syouhin.Groups[6].Value.Split('.');
 						Data["現在価格"] = price[0];
 
 
-						string[] Bidprice = mc_badu.Groups[10].Value.Split('.');
+						string[] Bidprice = mc_syouhin.Groups[10].Value.Split('.');
 						Data["ヤフー_BidOrBuy"] = Bidprice[0];
 						//入札数
-						Data["入札件数"] = mc_badu.Groups[7].Value;
+						Data["入札件数"] = mc_syouhin.Groups[7].Value;
 						//終了時刻
 
 
 
-						Data["終了時刻"] = DateTime.Parse(mc_badu.Groups[8].Value);
+						Data["終了時刻"] = DateTime.Parse(mc_syouhin.Groups[8].Value);
 						//キーワード
 						Data["キーワード"] = search_str;
 						Data["カテゴリID"] = "";
@@ -177,18 +177,18 @@ public partial class Form1 : System.Windows.Forms.Form {
 
 						// Groups 12 to 23 are the optional Option icons; an empty group means the
 						// icon was absent.
-						if (mc_badu.Groups[12].Value != "") option += "NEW ";
-						if (mc_badu.Groups[13].Value != "") option += "ストア ";
-						if (mc_badu.Groups[14].Value != "") option += "鑑定済み ";
-						if (mc_badu.Groups[15].Value != "") option += "官公庁 ";
-						if (mc_badu.Groups[16].Value != "") option += "注目商品 ";
-						if (mc_badu.Groups[17].Value != "") option += "送料無料 ";
-						if (mc_badu.Groups[18].Value != "") option += "受取後決済 ";
-						if (mc_badu.Groups[19].Value != "") option += "新品 ";
-						if (mc_badu.Groups[20].Value != "") option += "ﾈｯﾄﾊﾞﾝｷﾝｸﾞ ";
-						if (mc_badu.Groups[21].Value != "") option += "贈答品 ";
-						if (mc_badu.Groups[22].Value != "") option += "即決商品 ";
-						if (mc_badu.Groups[23].Value != "") option += "かんたん決済 ";
+						if (mc_syouhin.Groups[12].Value != "") option += "NEW ";
+						if (mc_syouhin.Groups[13].Value != "") option += "ストア ";
+						if (mc_syouhin.Groups[14].Value != "") option += "鑑定済み ";
+						if (mc_syouhin.Groups[15].Value != "") option += "官公庁 ";
+						if (mc_syouhin.Groups[16].Value != "") option += "注目商品 ";
+						if (mc_syouhin.Groups[17].Value != "") option += "送料無料 ";
+						if (mc_syouhin.Groups[18].Value != "") option += "受取後決済 ";
+						if (mc_syouhin.Groups[19].Value != "") option += "新品 ";
+						if (mc_syouhin.Groups[20].Value != "") option += "ﾈｯﾄﾊﾞﾝｷﾝｸﾞ ";
+						if (mc_syouhin.Groups[21].Value != "") option += "贈答品 ";
+						if (mc_syouhin.Groups[22].Value != "") option += "即決商品 ";
+						if (mc_syouhin.Groups[23].Value != "") option += "かんたん決済 ";
 
 						Data["ヤフー_Option"] = option;
 
@@ -222,8 +222,8 @@ public partial class Form1 : System.Windows.Forms.Form {
 
 						// Keys are prefixed with the site name, so the same ID seen again on a
 						// later page overwrites the earlier entry.
-						itemDataHash[item_name + "_" + Data["商品ID"]] = Data;
-						mc_badu = mc_badu.NextMatch();
+						itemDataHash[site_mei + "_" + Data["商品ID"]] = Data;
+						mc_syouhin = mc_syouhin.NextMatch();
 					}
 					
 					mc_Item = mc_Item.NextMatch();
@@ -241,7 +241,7 @@ public partial class Form1 : System.Windows.Forms.Form {
 			Hashtable itemDataHash = new Hashtable();
 			string search_str = (string)Search_data["キーワード"];
 			//サイト
-			const string item_name = "楽天";
+			const string site_mei = "楽天";
 			//最大ページ数
 			const int page_count = 3;
 			//発生エラーが多かった場合の検索停止数
@@ -346,7 +346,7 @@ public partial class Form1 : System.Windows.Forms.Form {
 
 					Hashtable Data = new Hashtable();
 
-					Data["サイト"] = item_name;
+					Data["サイト"] = site_mei;
 					Data["商品名"] = mc_Item.Groups[1].Value;
 					Data["商品ID"] = mc_Item.Groups[2].Value;
 					Data["現在価格"] = mc_Item.Groups[3].Value;
@@ -399,8 +399,8 @@ public partial class Form1 : System.Windows.Forms.Form {
 
 					// blowFlag, shopStatusFlag, taxFlag, postageFlag and creditCardFlag are parsed
 					// with int.Parse and must be integers; values with no case add nothing.
-					int flat = int.Parse(mc_Item.Groups[7].Value);
-					switch (flat) {
+					int flag = int.Parse(mc_Item.Groups[7].Value);
+					switch (flag) {
 						case 0:
 							bidorbuy = bidorbuy + "";
 							break;
@@ -432,8 +432,8 @@ public partial class Form1 : System.Windows.Forms.Form {
 							check2 = "楽オク事業者";
 							break;
 					}
-					flat = int.Parse(mc_Item.Groups[9].Value);
-					switch (flat) {
+					flag = int.Parse(mc_Item.Groups[9].Value);
+					switch (flag) {
 						case 0:
 							option = option + "税込 ";
 							break;
@@ -447,8 +447,8 @@ public partial class Form1 : System.Windows.Forms.Form {
 							option = option + "非課税 ";
 							break;
 					}
-					flat = int.Parse(mc_Item.Groups[10].Value);
-					switch (flat) {
+					flag = int.Parse(mc_Item.Groups[10].Value);
+					switch (flag) {
 						case 0:
 							option = option + "送料込 ";
 							break;
@@ -456,8 +456,8 @@ public partial class Form1 : System.Windows.Forms.Form {
 							option = option + "送料別 ";
 							break;
 					}
-					flat = int.Parse(mc_Item.Groups[11].Value);
-					switch (flat) {
+					flag = int.Parse(mc_Item.Groups[11].Value);
+					switch (flag) {
 						case 0:
 							option = option + "クレカ不可 ";
 							break;
@@ -491,7 +491,7 @@ public partial class Form1 : System.Windows.Forms.Form {
 					}
 					catch (Exception) {
 					}
-					itemDataHash[item_name + "_" + Data["商品ID"]] = Data;
+					itemDataHash[site_mei + "_" + Data["商品ID"]] = Data;
 					mc_Item = mc_Item.NextMatch();
 				}
 				Match mc_tousuu = Regex.Match(work_xml, "<pageCount>(.*?)</pageCount>");
@@ -530,100 +530,100 @@ public partial class Form1 : System.Windows.Forms.Form {
 				Hashtable sendata = new Hashtable();
 
 				//オブジェクト初期化
-				Hashtable deccount1 = new Hashtable();
-				Hashtable deccount2 = new Hashtable();
-				Hashtable deccount3 = new Hashtable();
-				Hashtable deccount5_1 = new Hashtable();
-				Hashtable deccount6_1 = new Hashtable();
-				Hashtable deccount6_2 = new Hashtable();
-				Hashtable deccount7 = new Hashtable();
-				Hashtable deccount8 = new Hashtable();
-				IAsyncResult asyncResult1=null;
-				IAsyncResult asyncResult2=null;
-				IAsyncResult asyncResult3 = null;
-				IAsyncResult asyncResult5_1 = null;
-				IAsyncResult asyncResult6_1 = null;
-				IAsyncResult asyncResult6_2 = null;
-				IAsyncResult asyncResult7 = null;
-				IAsyncResult asyncResult8 = null;
+				Hashtable kekka_yahoo = new Hashtable();
+				Hashtable kekka_rakuten = new Hashtable();
+				Hashtable kekka_bidders = new Hashtable();
+				Hashtable kekka_ebay = new Hashtable();
+				Hashtable kekka_amazon = new Hashtable();
+				Hashtable kekka_yahoo_shop = new Hashtable();
+				Hashtable kekka_rakuten_shop = new Hashtable();
+				Hashtable kekka_ebay_shop = new Hashtable();
+				IAsyncResult asyncResult_bidders=null;
+				IAsyncResult asyncResult_yahoo=null;
+				IAsyncResult asyncResult_rakuten = null;
+				IAsyncResult asyncResult_ebay = null;
+				IAsyncResult asyncResult_amazon = null;
+				IAsyncResult asyncResult_yahoo_shop = null;
+				IAsyncResult asyncResult_rakuten_shop = null;
+				IAsyncResult asyncResult_ebay_shop = null;
 				//変数つめて引数に与えないと上手く動かない
-				get_oku_delegate ds = new get_oku_delegate(get_yahoo_oku);
-				get_oku_delegate ds2 = new get_oku_delegate(get_rakuten_oku);
-				get_oku_delegate ds3 = new get_oku_delegate(get_bidders_oku);
-				get_oku_delegate ds5_1 = new get_oku_delegate(get_eBay_oku);
-				get_oku_delegate ds6_1 = new get_oku_delegate(get_Amazon);
-				get_oku_delegate ds6_2 = new get_oku_delegate(get_Yahoo_shop);
-				get_oku_delegate ds7_1 = new get_oku_delegate(get_rakuten_shop);
-				get_oku_delegate ds8 = new get_oku_delegate(get_ebay_shop);
+				get_oku_delegate ds_yahoo = new get_oku_delegate(get_yahoo_oku);
+				get_oku_delegate ds_rakuten = new get_oku_delegate(get_rakuten_oku);
+				get_oku_delegate ds_bidders = new get_oku_delegate(get_bidders_oku);
+				get_oku_delegate ds_ebay = new get_oku_delegate(get_eBay_oku);
+				get_oku_delegate ds_amazon = new get_oku_delegate(get_Amazon);
+				get_oku_delegate ds_yahoo_shop = new get_oku_delegate(get_Yahoo_shop);
+				get_oku_delegate ds_rakuten_shop = new get_oku_delegate(get_rakuten_shop);
+				get_oku_delegate ds_ebay_shop = new get_oku_delegate(get_ebay_shop);
 
 				if ((bool)Search_Data["ビッダーズ"]) {
 					// All enabled sites are started in parallel; EndInvoke below waits for each in
 					// turn, so total time is that of the slowest site.
-					asyncResult1 = ds3.BeginInvoke(Search_Data, null, null);
+					asyncResult_bidders = ds_bidders.BeginInvoke(Search_Data, null, null);
 				}
 				if ((bool)Search_Data["ヤフー"]) {
-					asyncResult2 = ds.BeginInvoke(Search_Data,null, null);
+					asyncResult_yahoo = ds_yahoo.BeginInvoke(Search_Data,null, null);
 				}
 				if ((bool)Search_Data["楽天"]) {
-					asyncResult3 = ds2.BeginInvoke(Search_Data,null, null);
+					asyncResult_rakuten = ds_rakuten.BeginInvoke(Search_Data,null, null);
 				}
 				if ((bool)Search_Data["eBay"]) {
-					asyncResult5_1 = ds5_1.BeginInvoke(Search_Data, null, null);
+					asyncResult_ebay = ds_ebay.BeginInvoke(Search_Data, null, null);
 				}
 				if (Settings.Instance.amazon_shop_f) {
-					asyncResult6_1 = ds6_1.BeginInvoke(Search_Data, null, null);
+					asyncResult_amazon = ds_amazon.BeginInvoke(Search_Data, null, null);
 				}
 				if (Settings.Instance.yahoo_shop_f) {
-					asyncResult6_2 = ds6_2.BeginInvoke(Search_Data, null, null);
+					asyncResult_yahoo_shop = ds_yahoo_shop.BeginInvoke(Search_Data, null, null);
 				}
 				if (Settings.Instance.rakuten_shop_f) {
-					asyncResult7 = ds7_1.BeginInvoke(Search_Data, null, null);
+					asyncResult_rakuten_shop = ds_rakuten_shop.BeginInvoke(Search_Data, null, null);
 				}
 				if (Settings.Instance.ebay_shop_f) {
-					asyncResult8 = ds8.BeginInvoke(Search_Data, null, null);
+					asyncResult_ebay_shop = ds_ebay_shop.BeginInvoke(Search_Data, null, null);
 				}
 				try{
-					if (asyncResult2 != null) {
+					if (asyncResult_yahoo != null) {
 						Trace.WriteLine("ヤフー終了");
 						//戻り値取得
-						deccount1 = ds.EndInvoke(asyncResult2);
+						kekka_yahoo = ds_yahoo.EndInvoke(asyncResult_yahoo);
             			
 					}
-					if (asyncResult3 != null) {
+					if (asyncResult_rakuten != null) {
 						Trace.WriteLine("楽天終了");
-						deccount2 = ds2.EndInvoke(asyncResult3);
+						kekka_rakuten = ds_rakuten.EndInvoke(asyncResult_rakuten);
 						
 					}
 
-					if (asyncResult1 != null)
+					if (asyncResult_bidders != null)
 					{
 						Trace.WriteLine("ビッダーズ終了");
-						deccount3 = ds3.EndInvoke(asyncResult1);
+						kekka_bidders = ds_bidders.EndInvoke(asyncResult_bidders);
 					}
-					if (asyncResult5_1 != null)
+					if (asyncResult_ebay != null)
 					{
 						Trace.WriteLine("eBay終了");
-						deccount5_1 = ds5_1.EndInvoke(asyncResult5_1);
+						kekka_ebay = ds_ebay.EndInvoke(asyncResult_ebay);
 					}
-					if (asyncResult6_1 != null)
+					if (asyncResult_amazon != null)
 					{
 						Trace.WriteLine("アマゾン終了");
-						deccount6_1 = ds6_1.EndInvoke(asyncResult6_1);
+						kekka_amazon = ds_amazon.EndInvoke(asyncResult_amazon);
 					}
-					if (asyncResult6_2 != null)
+					if (asyncResult_yahoo_shop != null)
 					{
 						Trace.WriteLine("ヤフーショッピング終了");
-						deccount6_2 = ds6_2.EndInvoke(asyncResult6_2);
+						kekka_yahoo_shop = ds_yahoo_shop.EndInvoke(asyncResult_yahoo_shop);
 					}
-					if (asyncResult7 != null)
+					if (asyncResult_rakuten_shop != null)
 					{
 						Trace.WriteLine("楽天市場終了");
-						deccount7 = ds7_1.EndInvoke(asyncResult7);
+						kekka_rakuten_shop = ds_rakuten_shop.EndInvoke(asyncResult_rakuten_shop);
 					}
-					if (asyncResult8 != null)
+					if (asyncResult_ebay_shop != null)
 					{
 						Trace.WriteLine("ebayStore終了");
-						deccount8 = ds8.EndInvoke(asyncResult8);
+						kekka_ebay_shop = ds_ebay_shop.EndInvoke(asyncResult_ebay_shop);
 					}
 				
 
@@ -636,16 +636,16 @@ public partial class Form1 : System.Windows.Forms.Form {
 					Search_Data["lock"] = false;
 
 					//戻り値をほぞん
-					sendata = HashCombine(deccount1, deccount2);
-					sendata = HashCombine(sendata, deccount3);
-					sendata = HashCombine(sendata, deccount6_1);
-					sendata = HashCombine(sendata, deccount6_2);
-					sendata = HashCombine(sendata, deccount7);
-					sendata = HashCombine(sendata, deccount5_1);
-					sendata = HashCombine(sendata, deccount8);
+					sendata = HashCombine(kekka_yahoo, kekka_rakuten);
+					sendata = HashCombine(sendata, kekka_bidders);
+					sendata = HashCombine(sendata, kekka_amazon);
+					sendata = HashCombine(sendata, kekka_yahoo_shop);
+					sendata = HashCombine(sendata, kekka_rakuten_shop);
+					sendata = HashCombine(sendata, kekka_ebay);
+					sendata = HashCombine(sendata, kekka_ebay_shop);
 				}
 				//半角スペースで分割
-				string[] sarch_str = ((string)Search_Data["除外キーワード"]).Split(' ');
+				string[] jyogai_str = ((string)Search_Data["除外キーワード"]).Split(' ');
 
 				foreach (string key in sendata.Keys) {
 					//商品名にnameが入ってたらスキップ
@@ -661,7 +661,7 @@ public partial class Form1 : System.Windows.Forms.Form {
 						}
 					}
 
-					foreach (string j in sarch_str) {
+					foreach (string j in jyogai_str) {
 						if (j != "") {
 							if (((string)data["商品名"]).IndexOf(j) != -1) {
 								cancel = true;

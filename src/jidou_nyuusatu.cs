@@ -160,9 +160,9 @@ namespace オークション
                 if (webBrowser1.Url.ToString() == "https://www.bidders.co.jp/dap/sv/SLogin")
                 {
                     HtmlElement form1 = webBrowser1.Document.Forms[0];
-                    HtmlElementCollection ImputData = form1.GetElementsByTagName("input");
+                    HtmlElementCollection InputData = form1.GetElementsByTagName("input");
                     bool flg = false;
-                    foreach (HtmlElement x in ImputData)
+                    foreach (HtmlElement x in InputData)
                     {
                         if (x.Name == "login_id")
                         {
@@ -209,9 +209,9 @@ namespace オークション
                 else if (webBrowser1.Url.ToString() == "https://www.bidders.co.jp/dap/sv/SReLogin")
                 {
                     HtmlElement form1 = webBrowser1.Document.Forms[0];
-                    HtmlElementCollection ImputData = form1.GetElementsByTagName("input");
+                    HtmlElementCollection InputData = form1.GetElementsByTagName("input");
                     bool flg = false;
-                    foreach (HtmlElement x in ImputData)
+                    foreach (HtmlElement x in InputData)
                     {
                         if (x.Name == "password")
                         {
@@ -219,7 +219,7 @@ namespace オークション
                             flg = true;
                         }
                     }
-                    if (ImputData != null && flg != false && !login_f)
+                    if (InputData != null && flg != false && !login_f)
                     {
                         kounyuu = "購入";
                         form1.InvokeMember("submit");
@@ -274,16 +274,16 @@ namespace オークション
             if (kounyuu == "ログインチェック")
             {
                 HtmlElementCollection forms = webBrowser1.Document.Forms;
-                HtmlElement eh_button = null;
+                HtmlElement nyuusatu_button = null;
                 foreach (HtmlElement rakuten_form in forms)
                 {
                     // Only the form posting to this action holds the bid price. Other forms on the
                     // page are skipped.
                     if ("https://auction.step.rakuten.co.jp/rms/mall/sa/vc" == rakuten_form.GetAttribute("action"))
                     {
-                        HtmlElementCollection ImputData = rakuten_form.GetElementsByTagName("input");
+                        HtmlElementCollection InputData = rakuten_form.GetElementsByTagName("input");
                         bool flg = false;
-                        foreach (HtmlElement rakuten_element in ImputData)
+                        foreach (HtmlElement rakuten_element in InputData)
                         {
                             if (rakuten_element.Name == "bid_price")
                             {
@@ -292,13 +292,13 @@ namespace オークション
                             }
                             if (rakuten_element.Name == "submit")
                             {
-                                eh_button = rakuten_element;
+                                nyuusatu_button = rakuten_element;
                             }
                         }
                         if (flg)
                         {
                             kounyuu = "ログイン開始";
-                            eh_button.InvokeMember("click");
+                            nyuusatu_button.InvokeMember("click");
                             // Stops at the first matching form so the button is clicked only once.
                             break;
                         }
@@ -313,9 +313,9 @@ namespace オークション
             {
                 HtmlElementCollection forms = webBrowser1.Document.Forms;
                 HtmlElement rakuten_form = forms[0];
-                HtmlElementCollection ImputData = rakuten_form.GetElementsByTagName("input");
+                HtmlElementCollection InputData = rakuten_form.GetElementsByTagName("input");
                 bool flg = false;
-                foreach (HtmlElement rakuten_element in ImputData)
+                foreach (HtmlElement rakuten_element in InputData)
                 {
                     // The login form's fields are named "u" for the ID and "p" for the password.
                     if (rakuten_element.Name == "u")
@@ -458,9 +458,9 @@ namespace オークション
                 if (webBrowser1.Url.ToString() == "https://login.yahoo.co.jp/config/login")
                 {
                     HtmlElement loginform = webBrowser1.Document.Forms[0];
-                    HtmlElementCollection ImputData = loginform.GetElementsByTagName("input");
+                    HtmlElementCollection InputData = loginform.GetElementsByTagName("input");
                     bool flg = false;
-                    foreach (HtmlElement t in ImputData)
+                    foreach (HtmlElement t in InputData)
                     {
                         if (t.Id == "username")
                         {
@@ -473,7 +473,7 @@ namespace オークション
                             flg = true;
                         }
                     }
-                    if (ImputData != null && flg != false)
+                    if (InputData != null && flg != false)
                     {
                         kounyuu = "ログイン完了";
                         loginform.InvokeMember("submit");
@@ -524,9 +524,9 @@ namespace オークション
             {
                 // The bid form is looked up by its name "frmbb0" rather than by position.
                 HtmlElement yahoo_form1 = webBrowser1.Document.Forms["frmbb0"];
-                HtmlElementCollection ImputData = yahoo_form1.GetElementsByTagName("input");
+                HtmlElementCollection InputData = yahoo_form1.GetElementsByTagName("input");
                 bool flg = false;
-                foreach (HtmlElement e2 in ImputData)
+                foreach (HtmlElement e2 in InputData)
                 {
                     if (e2.Id == "bid0")
                     {
