@@ -138,26 +138,20 @@ namespace オークション
                     {
                         for (Match ma2 = Regex.Match(ma1.Groups[1].Value, "<ItemNo>(.*?)</ItemNo>.*?<ItemName>(.*?)</ItemName>.*?<ExhibitorId>(.*?)</ExhibitorId>.*?<BidNum>(.*?)</BidNum>.*?<CurrentPrice>(.*?)</CurrentPrice>.*?<EndDate>(.*?)</EndDate>.*?<CategoryId>(.*?)</CategoryId>.*?<RemainTime>.*?</RemainTime>.*?<ImageUrl>(.*?)</ImageUrl>.*?<ItemNum>.*?</ItemNum>"); ma2.Success; ma2 = ma2.NextMatch())
                         {
-                            DateTime 終了時刻;
-                            string 終了時刻s;
-                            終了時刻 = bidders_syuuryou_jikoku(ma2.Groups[6].Value);
-                            if (DateTime.Now < 終了時刻)//-------------------------------------◆
+                            DateTime 終了時刻 = bidders_syuuryou_jikoku(ma2.Groups[6].Value);
+                            if (DateTime.Now < 終了時刻)
                             {
 
-                                Hashtable Data = new Hashtable();//戻り値を作成-----------------
-                                //Dat------------------------------------
+                                Hashtable Data = new Hashtable();//戻り値を作成
                                 Data["更新時刻"] = DateTime.Now;
                                 Data["サイト"] = "ビッダーズ";
                                 Data["商品ID"] = ma2.Groups[1].Value;
-                                Data["商品URL"] = "http://www.bidders.co.jp/aff/YOUR_BIDDERS_AFFILIATE_ID/WS/pitem_GK" + ma2.Groups[1].Value; ;
+                                Data["商品URL"] = "http://www.bidders.co.jp/aff/YOUR_BIDDERS_AFFILIATE_ID/WS/pitem_GK" + ma2.Groups[1].Value;
                                 Data["終了時刻"] = 終了時刻;
                                 Data["商品名"] = ma2.Groups[2].Value;
                                 Data["出品者"] = ma2.Groups[3].Value;
-                                Data["入札件数"] = ma2.Groups[4].Value; ;
+                                Data["入札件数"] = ma2.Groups[4].Value;
                                 Data["現在価格"] = ma2.Groups[5].Value.Replace("円", "");
-                                //終了時刻
-                                終了時刻s = 終了時刻.ToString();
-                                Data["終了時刻"] = DateTime.Parse(終了時刻s);//</EndDate>
                                 Data["カテゴリID"] = ma2.Groups[7].Value;
                                 Data["オークション"] = true;
                                 DataColumn col6 = dataSet1.Tables[0].Columns["商品ID"];
@@ -203,8 +197,7 @@ namespace オークション
                                     }
                                     else
                                     {
-                                        string[] temp_array1 = (string[])Settings.Instance.syuppinsya_List[Data["サイト"] + ":" + Data["出品者"]];
-                                        Data["評価"] = temp_array1[0];
+                                        Data["評価"] = sed1[0];
                                     }
                                 }
                                 catch (Exception)
@@ -412,25 +405,25 @@ namespace オークション
                                       MY_AWS_SECRET_KEY,
                                       DESTINATION);
             string url;
-            string temp1 = "";
+            string search_index = "";
             if (Search_data["アマゾン_カテゴリID"].ToString() == "")
             {
-                temp1 = "All";
+                search_index = "All";
             }
             else
             {
                 try
                 {
-                    temp1 = Search_data["アマゾン_カテゴリID"].ToString();
+                    search_index = Search_data["アマゾン_カテゴリID"].ToString();
                 }
                 catch (Exception)
                 {
-                    temp1 = "All";
+                    search_index = "All";
                 } 
             }
             for (int j = 1; j <= 5; j++)
             {
-                string requestUrl = "Service=AWSECommerceService&Version=2009-03-31&Operation=ItemSearch&AssociateTag=YOUR_ASSOCIATE_TAG&SearchIndex=" + temp1 + "&ResponseGroup=Medium&ItemPage=" + j + "&Keywords=" + HttpUtility.UrlEncode(query_normal);
+                string requestUrl = "Service=AWSECommerceService&Version=2009-03-31&Operation=ItemSearch&AssociateTag=YOUR_ASSOCIATE_TAG&SearchIndex=" + search_index + "&ResponseGroup=Medium&ItemPage=" + j + "&Keywords=" + HttpUtility.UrlEncode(query_normal);
 
                 url = helper.Sign(requestUrl);
                 string xml = "";
@@ -468,23 +461,23 @@ namespace オークション
                     {
                         //価格条件を満たすかの判定
                         int price = int.Parse(ma2.Groups[4].Value);
-                        bool nan = true;
+                        bool kakaku_ok = true;
                         if ((string)Search_data["最高価格"] != "")
                         {
                             if (price > int.Parse(Search_data["最高価格"].ToString()))
                             {
-                                nan = false;
+                                kakaku_ok = false;
                             }
                         }
                         if ((string)Search_data["最低価格"] != "")
                         {
                             if (int.Parse(Search_data["最低価格"].ToString()) > price)
                             {
-                                nan = false;
+                                kakaku_ok = false;
                             }
                         }
                         //価格条件が満たされているなら
-                        if (nan)
+                        if (kakaku_ok)
                         {
                             Hashtable Data = new Hashtable();
                             try
@@ -570,7 +563,7 @@ namespace オークション
                 }
             }
             string query = HttpUtility.UrlEncode(query_normal);
-            int 失敗短報数 = 0;
+            int 失敗回数 = 0;
             for (int j = 1; j < 101; j++)
             {
                 string xml = "";
@@ -598,8 +591,8 @@ namespace オークション
                 }
                 catch (Exception)
                 {
-                    失敗短報数++;
-                    if (失敗短報数 >= 連続接続数)
+                    失敗回数++;
+                    if (失敗回数 >= 連続接続数)
                     {
                         break;
                     }
@@ -676,8 +669,8 @@ namespace オークション
                                 option_moji += "税別 ";
                                 break;
                         }
-                        int zei2 = int.Parse(ma2.Groups[8].Value);
-                        switch (zei2)
+                        int souryou = int.Parse(ma2.Groups[8].Value);
+                        switch (souryou)
                         {
                             case 0:
                                 option_moji += "送料込 ";
@@ -686,8 +679,8 @@ namespace オークション
                                 option_moji += "送料別 ";
                                 break;
                         }
-                        int zei3 = int.Parse(ma2.Groups[9].Value);
-                        switch (zei3)
+                        int kureka = int.Parse(ma2.Groups[9].Value);
+                        switch (kureka)
                         {
                             case 0:
                                 option_moji += "クレカ不可 ";
@@ -752,22 +745,22 @@ namespace オークション
             }
             gethitsukensuu--;
             string query = HttpUtility.UrlEncode(query_normal);
-            int 失敗短報数 = 0;
+            int 失敗回数 = 0;
             for (int j = 1; j < 5; j++)
             {
                 string xml = "";
 
                 try
                 {
-                    int temp1 = 50 * (j - 1);
+                    int offset = 50 * (j - 1);
                     string s_number = "";
-                    if (temp1 == 0)
+                    if (offset == 0)
                     {
                         s_number = "";
                     }
                     else
                     {
-                        s_number = "&offset=" + temp1.ToString();
+                        s_number = "&offset=" + offset.ToString();
                     }
                     //HTTP接続
                     HttpWebRequest req = (HttpWebRequest)WebRequest.Create(
@@ -793,8 +786,8 @@ namespace オークション
                 }
                 catch (Exception)
                 {
-                    失敗短報数++;
-                    if (失敗短報数 >= 連続接続数)
+                    失敗回数++;
+                    if (失敗回数 >= 連続接続数)
                     {
                         break;
                     }

@@ -13,11 +13,8 @@ namespace オークション
 		/////////////////////// ログ表示領域に追加する //////////////////////
 		public void log_add (string naiyou)
 		{
-			string time;
-			DateTime nao = DateTime.Now;
-			time = nao.ToString();
 			// Each entry is prefixed with the current local time in brackets.
-			log.Text += "\r\n" + "[" + time + "]" + naiyou;
+			log.Text += "\r\n" + "[" + DateTime.Now.ToString() + "]" + naiyou;
 			// The caret is moved to the end and scrolled to, so the newest line is the one in
 			// view.
 			log.SelectionStart = log.Text.Length;

@@ -210,7 +210,7 @@ namespace オークション
 							string saito = dgv.Rows[e.RowIndex].Cells["サイトDataGridViewTextBoxColumn"].Value.ToString();
 							string url = dgv.Rows[e.RowIndex].Cells["商品URLDataGridViewTextBoxColumn1"].Value.ToString();
 							string syuppinsya = dgv.Rows[e.RowIndex].Cells["出品者DataGridViewTextBoxColumn1"].Value.ToString();
-							DateTime ApproachTime = DateTime.Parse(dgv.Rows[e.RowIndex].Cells["終了時刻DataGridViewTextBoxColumn1"].Value.ToString());
+							DateTime syuuryou_jikoku = DateTime.Parse(dgv.Rows[e.RowIndex].Cells["終了時刻DataGridViewTextBoxColumn1"].Value.ToString());
 							DataColumn col1 = dataSet2.Tables[0].Columns["商品ID"];
 							DataColumn col1_2 = dataSet2.Tables[0].Columns["サイト"];
 							DataRow[] row1 = dataSet2.Tables[0].AsEnumerable().Where(row => (string)row[col1] == syouhin && (string)row[col1_2] == saito).ToArray();
@@ -236,12 +236,11 @@ namespace オークション
 									row["終了時刻"] = search_ret["終了時刻"];
 									row["ブラウザ"] = false;
 									
-									DateTime nao = DateTime.Now;
 									// Remaining seconds come from the grid's end time, not from
 									// the fetched one, and are clamped at 0. For example, an end
 									// 90 seconds from now gives 90, and an end already passed
 									// gives 0.
-									int sa = (int)(ApproachTime - nao).TotalSeconds;
+									int sa = (int)(syuuryou_jikoku - DateTime.Now).TotalSeconds;
 									if (sa < 0) {
 										row["残り時間"] = 0;
 									} else {
@@ -253,7 +252,7 @@ namespace オークション
 							}
 						} else {
 							if (e.RowIndex != -1) {
-								// アメゾンへのリンク
+								// アマゾンへのリンク
 								url_hiraku(dgv.Rows[e.RowIndex].Cells["商品URLDataGridViewTextBoxColumn1"].Value.ToString());
 							}
 						}
@@ -263,18 +262,18 @@ namespace オークション
 						if (e.RowIndex != -1) {
 							System.Collections.Hashtable kategori_hash = new System.Collections.Hashtable();
 							string keyword = dgv.Rows[e.RowIndex].Cells["キーワードDataGridViewTextBoxColumn1"].Value.ToString();
-							String saitog = dgv.Rows[e.RowIndex].Cells["サイトDataGridViewTextBoxColumn"].Value.ToString() ;
+							String saito = dgv.Rows[e.RowIndex].Cells["サイトDataGridViewTextBoxColumn"].Value.ToString() ;
 							// Only the first search entry with this row's keyword gets the
 							// category. Afterwards, that keyword's rows for the site are removed
-							// from the result table, so the branches below go by saitog, not by
+							// from the result table, so the branches below go by saito, not by
 							// the row at this index.
-							System.Windows.Forms.DialogResult result = System.Windows.Forms.MessageBox.Show(saitog + " のこの商品のカテゴリを、\r\n現在の検索リストに登録します\r\n\r\nよろしいですか？",
+							System.Windows.Forms.DialogResult result = System.Windows.Forms.MessageBox.Show(saito + " のこの商品のカテゴリを、\r\n現在の検索リストに登録します\r\n\r\nよろしいですか？",
 							                                             "カテゴリ登録の確認",
 							                                             System.Windows.Forms.MessageBoxButtons.YesNo,
 							                                             System.Windows.Forms.MessageBoxIcon.Asterisk);
 							//何が選択されたか調べる
 							if (result == System.Windows.Forms.DialogResult.Yes) {
-								if (saitog == "ヤフー") {
+								if (saito == "ヤフー") {
 									// Yahoo looks up the category from the item ID, while the
 									// other sites use the grid's カテゴリID cell.
 									kategori_hash = get_yahoo_oku_kategori_info(dgv.Rows[e.RowIndex].Cells["商品IDDataGridViewTextBoxColumn"].Value.ToString());
@@ -294,7 +293,7 @@ namespace オークション
 										row1[ii].Delete();
 									}
 								}
-								if (saitog == "楽天") {
+								if (saito == "楽天") {
 									kategori_hash = get_rakuten_oku_kategori_info(dgv.Rows[e.RowIndex].Cells["カテゴリID"].Value.ToString());
 									foreach (Hashtable_my h_my in Settings.Instance.Search_List) {
 										if ((string)h_my["キーワード"] == keyword) {
@@ -310,7 +309,7 @@ namespace オークション
 										row1[ii].Delete();
 									}
 								}
-								if (saitog == "ビッダーズ") {
+								if (saito == "ビッダーズ") {
 									kategori_hash = get_bidders_oku_kategori_info(dgv.Rows[e.RowIndex].Cells["カテゴリID"].Value.ToString());
 									foreach (Hashtable_my h_my in Settings.Instance.Search_List) {
 										if ((string)h_my["キーワード"] == keyword) {
@@ -326,7 +325,7 @@ namespace オークション
 										row1[ii].Delete();
 									}
 								}
-								if (saitog == "eBay") {
+								if (saito == "eBay") {
 									string kategori_b = dgv.Rows[e.RowIndex].Cells["カテゴリID"].Value.ToString();
 									foreach (Hashtable_my h_my in Settings.Instance.Search_List) {
 										if ((string)h_my["キーワード"] == keyword) {

@@ -456,12 +456,9 @@ namespace オークション
                 newRow["ブラウザ"] = false;
                 // Parse throws if the end time is not text in a date form, and nothing in this
                 // method catches it. In that case the row is never added.
-                DateTime time1 = DateTime.Parse(markItem["終了時刻"].ToString());
-                DateTime time2 = DateTime.Now;
-                TimeSpan time3 = time1 - time2;
                 // The cast drops the fractional seconds. With 59.7 seconds left this stores 59,
                 // and with an end time 90 seconds ago it gives -90, which is stored as 0 below.
-                int intTime = (int)time3.TotalSeconds;
+                int intTime = (int)(DateTime.Parse(markItem["終了時刻"].ToString()) - DateTime.Now).TotalSeconds;
                 if (0 > intTime)
                 {
                     newRow["残り時間"] = 0;
@@ -549,11 +546,11 @@ namespace オークション
             string html = get_xml("http://auction-helper.example/version.txt");
 
             // ProductVersion may carry a suffix such as "+build"; only its numbers are compared.
-            Match my = Regex.Match(html, "([0-9]+(\\.[0-9]+)+)");
-            Match mine = Regex.Match(Application.ProductVersion, "([0-9]+(\\.[0-9]+)+)");
-            if (my.Success && mine.Success && new Version(my.Groups[1].Value) > new Version(mine.Groups[1].Value))
+            Match saisin = Regex.Match(html, "([0-9]+(\\.[0-9]+)+)");
+            Match jibun = Regex.Match(Application.ProductVersion, "([0-9]+(\\.[0-9]+)+)");
+            if (saisin.Success && jibun.Success && new Version(saisin.Groups[1].Value) > new Version(jibun.Groups[1].Value))
             {
-                MessageBox.Show("新しいバージョン " + my.Groups[1].Value + " が公開されています", "バージョンチェック");
+                MessageBox.Show("新しいバージョン " + saisin.Groups[1].Value + " が公開されています", "バージョンチェック");
             }
         }
 
@@ -639,10 +636,10 @@ namespace オークション
 
             // The value must be the first field inside "result". A reply such as
             // {"result":{"value":0.0108,... gives 0.0108.
-            Match my = Regex.Match(html, "{\"result\":{\"value\":([.0-9]+),");
-            if (my.Success)
+            Match ma = Regex.Match(html, "{\"result\":{\"value\":([.0-9]+),");
+            if (ma.Success)
             {
-                Settings.Instance.jpy_to_usd = double.Parse(my.Groups[1].Value);
+                Settings.Instance.jpy_to_usd = double.Parse(ma.Groups[1].Value);
             }
             else
             {
@@ -672,10 +669,10 @@ namespace オークション
             html = html.Replace("\r", "");
             html = html.Replace("\t", "");
 
-            Match my2 = Regex.Match(html, "{\"result\":{\"value\":([.0-9]+),");
-            if (my2.Success)
+            Match ma2 = Regex.Match(html, "{\"result\":{\"value\":([.0-9]+),");
+            if (ma2.Success)
             {
-                Settings.Instance.usd_to_jpy = double.Parse(my2.Groups[1].Value);
+                Settings.Instance.usd_to_jpy = double.Parse(ma2.Groups[1].Value);
             }
             else
             {
@@ -718,10 +715,10 @@ namespace オークション
                 html = html.Replace("\r", "");
                 html = html.Replace("\t", "");
 
-                Match my = Regex.Match(html, "\"translatedText\":\"(.*?)\",\"detectedSourceLanguage\":\"");
-                if (my.Success)
+                Match ma = Regex.Match(html, "\"translatedText\":\"(.*?)\",\"detectedSourceLanguage\":\"");
+                if (ma.Success)
                 {
-                    moji_retu = my.Groups[1].Value;
+                    moji_retu = ma.Groups[1].Value;
                 }
                 else
                 {

@@ -86,12 +86,12 @@ namespace オークション
             // The comment block is one line per reviewer, "id\tlabel\rcomment\rreply...", built by
             // get_syuppinsya_hyouka. Splitting on '\n' gives reviewers, '\t' separates the id, and
             // '\r' separates the rows shown for that reviewer.
-            string[] DDD=Data[6].Split('\n');
+            string[] gyou=Data[6].Split('\n');
 			string[] t_sp;
 			string user;
 			string[] com_sp;
 			Hashtable_my a;
-            foreach (string tmp1 in DDD)
+            foreach (string tmp1 in gyou)
             {
                 if (tmp1!="")
                 {
@@ -186,8 +186,7 @@ namespace オークション
                             bad = ma.Groups[2].Value.Replace(",", "");
                             // Net score is good minus bad, e.g. "1,204" and "3" give 1204 - 3 =
                             // 1201. A non-numeric capture throws and ends up in the catch below.
-                            int kita = (int.Parse(good) - int.Parse(bad));
-                            result = kita.ToString();
+                            result = (int.Parse(good) - int.Parse(bad)).ToString();
                             result2[0] = good + " - " + bad + " = " + result;
                             result2[1] = result;
                         }
@@ -280,8 +279,7 @@ namespace オークション
                             {
                                 good = ma.Groups[1].Value.Replace(",", "");
                                 bad = ma.Groups[2].Value.Replace(",", "");
-                                int kita = (int.Parse(good) - int.Parse(bad));
-                                result = kita.ToString();
+                                result = (int.Parse(good) - int.Parse(bad)).ToString();
                                 result2[0] = good + " - " + bad + " = " + result;
                                 result2[1] = result;
 
@@ -348,8 +346,7 @@ namespace オークション
                         {
                             good = ma.Groups[1].Value.Replace(",", "");
                             bad = ma.Groups[2].Value.Replace(",", "");
-                            int kita = (int.Parse(good) - int.Parse(bad));
-                            result = kita.ToString();
+                            result = (int.Parse(good) - int.Parse(bad)).ToString();
                             result2[0] = good + " - " + bad + " = " + result;
                             result2[1] = result;
                             // This site yields only the score; the comment block stays empty, so
