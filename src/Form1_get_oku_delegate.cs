@@ -1,10 +1,5 @@
-using System.Drawing.Drawing2D;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using Microsoft.VisualBasic.CompilerServices;
-using Microsoft.VisualBasic;
 using System.Collections;
-using System.Security.Cryptography;
 
 namespace オークション
 {
